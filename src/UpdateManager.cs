@@ -1,0 +1,167 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Web;
+using System.Net;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace OutlookAddIn
+{
+    class UpdateManager
+    {
+        // Private members.
+        private string path = "http://www.vendor.example/updates/OOP-updates.xml";
+        private SettingsForm frmSettings;
+
+        // Public
+        public string UpdateDownloadURL;
+        public string latestVersion;
+        public string downloadPath;
+        public string updateAvailableMessage;
+
+        // Directory the add-in assembly was loaded from.
+        public static string AssemblyDirectory
+        {
+            get
+            {
+                string codeBase = Assembly.GetExecutingAssembly().CodeBase;
+                UriBuilder uriBuilder = new UriBuilder(codeBase);
+                string localPath = Uri.UnescapeDataString(uriBuilder.Path);
+                return System.IO.Path.GetDirectoryName(localPath);
+            }
+        }
+
+        public UpdateManager(SettingsForm formRef)
+        {
+            this.frmSettings = formRef;
+        }
+        
+        public bool GetUpdates()
+        {
+            XmlDocument xDoc = new XmlDocument();
+            Microsoft.Office.Interop.Outlook.Application outlookApp = new Microsoft.Office.Interop.Outlook.Application();
+ 
+            try
+            {
+                // Get the local version... 
+                string localVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                bool updateFount = false;
+
+                // Load the XML document..
+                xDoc.Load(path);
+
+                // Get the Updates node.
+                XmlNodeList updatesNodeList = xDoc.GetElementsByTagName("Updates");
+
+                // Set label.
+                this.frmSettings.labelYourVersion.Text = localVersion;
+
+                // Get the version of outlook we need to check for.
+                string outlookVer = outlookApp.Version.Substring(0, 2);
+
+                // Check the update entries.
+                foreach (XmlNode node in updatesNodeList[0].ChildNodes)
+                {
+                    if (node.Attributes["for"].Value.ToString() == outlookVer)
+                    {
+                        this.frmSettings.labelLatestVersion.Text = node.ChildNodes[1].InnerText;
+                        this.latestVersion = node.ChildNodes[1].InnerText;
+                        // Compare local version with remote version.
+                        if (string.Compare(node.ChildNodes[1].InnerText, localVersion) > 0)
+                        {
+                            // Upgrade available!
+                            this.frmSettings.labelLatestVersion.ForeColor = System.Drawing.Color.Green;
+                            this.frmSettings.labelLatestVersion.Font = new System.Drawing.Font(this.frmSettings.labelLatestVersion.Font, this.frmSettings.labelLatestVersion.Font.Style | System.Drawing.FontStyle.Bold);
+                            this.frmSettings.buttonDownloadUpdate.Visible = true;
+                            this.UpdateDownloadURL = node.ChildNodes[2].InnerText;
+                            updateFount = true;
+                            this.updateAvailableMessage = "There is an update available (V" + this.latestVersion + ")" + System.Environment.NewLine + "Would you like to download it now?";
+                        }
+                        break;
+                    }
+                    else
+                    {
+                        this.frmSettings.labelLatestVersion.Text = "Unable to locate update information";
+                    }
+                }
+
+                // Get the temporary download directory.
+                string tempDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Sybenex\\updates";
+
+                // Create the directory.
+                if (!System.IO.Directory.Exists(tempDir))
+                {
+                    System.IO.Directory.CreateDirectory(tempDir);
+                }
+
+                // Set the download path.
+                this.downloadPath = tempDir + @"\" + latestVersion + ".zip";
+
+                if (updateFount)
+                {
+                    Globals.OSOP.Log("New update found version: " + this.latestVersion, "INFO");
+                }
+                
+                return updateFount;
+            }
+            catch (Exception ex)
+            {
+                this.frmSettings.labelLatestVersion.Text = "Unable to locate update information";
+                Globals.OSOP.Log("Error getting update file from server: " + ex.Message, "ERROR");
+                return false;
+            }
+        }
+
+        public void DownloadUpdate()
+        {
+            try
+            {
+                System.Net.WebClient downloader = new WebClient();
+
+                downloader.DownloadFileCompleted += new AsyncCompletedEventHandler(this.Completed);
+                downloader.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.ProgressChanged);
+                // Download from the supplied URL to the cache location.
+                downloader.DownloadFileAsync(new Uri(this.UpdateDownloadURL), this.downloadPath);
+                Globals.OSOP.Log("Downloading latest update from: " + this.UpdateDownloadURL + "to: " + this.downloadPath, "INFO");
+            }
+            catch (Exception ex)
+            {
+                Globals.OSOP.ShowMessage("Error downloading update: " + ex.Message + " From: " + this.UpdateDownloadURL, "Error", "ERROR");
+            }
+        }
+
+        private void ProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        {
+            if (this.frmSettings.progressBarDownload.InvokeRequired)
+            {
+                this.frmSettings.progressBarDownload.Invoke((MethodInvoker)delegate()
+                {
+                    this.frmSettings.progressBarDownload.Value = e.ProgressPercentage;
+                    this.frmSettings.progressBarDownload.Visible = true;
+                });
+            }
+      
+        }
+        private void Completed(object sender, AsyncCompletedEventArgs e)
+        {
+            if (this.frmSettings.progressBarDownload.InvokeRequired)
+            {
+                this.frmSettings.progressBarDownload.Invoke((MethodInvoker)delegate()
+                {
+                    this.frmSettings.progressBarDownload.Visible = false;
+                });
+            }
+
+            try
+            {
+                System.Diagnostics.Process.Start(this.downloadPath);
+            }
+            catch (Exception ex)
+            {
+                Globals.OSOP.ShowMessage("Error opening update: " + ex.Message + " Path: " + this.downloadPath + ". Please download the update from: " + this.UpdateDownloadURL, "Error", "ERROR");
+            }
+        }
+    }
+}
