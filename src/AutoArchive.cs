@@ -330,7 +330,8 @@ namespace OutlookAddIn
                             mailItem.Save();
                         }
 
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(mailItem);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(mailItem))
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(mailItem);
                         GC.WaitForPendingFinalizers();
                         GC.Collect();
                         GC.WaitForPendingFinalizers();

@@ -16,9 +16,6 @@ namespace OutlookAddIn
     /// </summary>
     public partial class SettingsForm : Form
     {
-        public UpdateManager updateManager;
-        Application olApp;
-        NameSpace olNS;
 
         OutlookAddIn.Properties.Settings settings = Globals.OSOP.settings;
 
@@ -688,7 +685,7 @@ namespace OutlookAddIn
             sh.USE_HTTP_AUTH = checkBoxHTTPAuth.Checked;
             sh.SetupClient(text_host.Text);
 
-            // A working connection is shown by the server echoing the sent string back unchanged.
+            // Test returns the sent string when a call reaches the server, else the error message.
             if (sh.Test("HELLO") == "HELLO")
             {
                 Globals.OSOP.ShowMessage ("Proxy settings are ok.","Ok","ok");

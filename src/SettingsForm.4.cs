@@ -6,8 +6,6 @@ using System.Threading;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
-using OutlookAddIn.NET_420_Hacks;
-using OutlookAddIn.Helpers;
 using System.Data.SQLite;
 using System.Web;
 using System.Collections;
@@ -357,7 +355,7 @@ namespace OutlookAddIn
             byte[] byteArray = Encoding.UTF8.GetBytes(postData);
 
 
-            var request = (HttpWebRequest)WebRequest.Create("http://crm.addin-vendor.example/external/api.php");
+            var request = (HttpWebRequest)WebRequest.Create(Globals.OSOP.settings.license_api_url);
             request.ContentType = "application/x-www-form-urlencoded";
             request.Method = "POST";
             request.ContentLength = byteArray.Length;

@@ -7,7 +7,6 @@ using log4net;
 using System.Web.Script.Serialization;
 using System.Net.NetworkInformation;
 using Microsoft.Office.Interop.Outlook;
-using ListViewEx;
 
 namespace OutlookAddIn
 {

@@ -805,7 +805,8 @@ namespace OutlookAddIn
         {
             try
             {
-                return this.sugarClient.get_user_id(this.sessionId);
+                this.sugarClient.get_user_id(this.sessionId);
+                return str;
             }
             catch (Exception e)
             {

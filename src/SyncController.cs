@@ -19,7 +19,6 @@ using log4net.Appender;
 using log4net.Repository;
 using log4net.Repository.Hierarchy;
 
-using DotNetBar.Controls;
 
 using System.ServiceModel;
 using OutlookAddIn;
@@ -552,7 +551,7 @@ namespace OutlookAddIn
                     // Each item's COM wrapper is released on every pass, and two collect/wait
                     // rounds run, so references to Outlook items do not pile up while a large
                     // folder is walked.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookItem);
+                    if (Marshal.IsComObject(outlookItem)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookItem);
                     GC.WaitForPendingFinalizers();
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
@@ -627,7 +626,7 @@ namespace OutlookAddIn
                                         itemsToOutlookSugarID.Add(strContactSugarID);
                                     }
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(Contact);
+                                if (Marshal.IsComObject(Contact)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Contact);
                                 GC.WaitForPendingFinalizers();
                                 GC.Collect();
                                 GC.WaitForPendingFinalizers();
@@ -733,7 +732,7 @@ namespace OutlookAddIn
                         this.CreateSugarCRMContact(outlookContact);
                         j++;
                         InvokeUpdateProgressBar(j);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookContact);
+                        if (Marshal.IsComObject(outlookContact)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookContact);
                     }
                 }
                 #endregion
@@ -752,7 +751,7 @@ namespace OutlookAddIn
 
                         j++;
                         InvokeUpdateProgressBar(j);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookContact);
+                        if (Marshal.IsComObject(outlookContact)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookContact);
                     }
                 }
                 #endregion
@@ -1098,7 +1097,7 @@ namespace OutlookAddIn
 
             // The wrapper is released even when creation failed, after which the item cannot be
             // used again.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(newOutlookContact);
+            if (Marshal.IsComObject(newOutlookContact)) System.Runtime.InteropServices.Marshal.ReleaseComObject(newOutlookContact);
             GC.Collect();
             GC.WaitForPendingFinalizers();
             GC.Collect();
@@ -1139,7 +1138,7 @@ namespace OutlookAddIn
                 Globals.OSOP.Log(exMessage, "DEBUG");
                 // After a failed save the wrapper is released, so the caller must not touch this
                 // item again.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookContact);
+                if (Marshal.IsComObject(outlookContact)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookContact);
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 GC.Collect();
@@ -1531,7 +1530,7 @@ namespace OutlookAddIn
             {
                 string exMessage = string.Format("TASK SAVE EXCEPTION: Exception: {0} \n\nStack: {1}", ex.Message, ex.StackTrace);
                 Globals.OSOP.Log(exMessage, "DEBUG");
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookTask);
+                if (Marshal.IsComObject(outlookTask)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookTask);
                 GC.Collect();
             }
         }
@@ -1545,8 +1544,8 @@ namespace OutlookAddIn
         /// </summary>
         public void releaseAppointmentObject(AppointmentItem Appointment)
         {
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(Appointment);
-            while (System.Runtime.InteropServices.Marshal.FinalReleaseComObject(Appointment) != 0) 
+            if (Marshal.IsComObject(Appointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Appointment);
+            while (Marshal.IsComObject(Appointment) && System.Runtime.InteropServices.Marshal.FinalReleaseComObject(Appointment) != 0) 
             {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(Appointment);
                 System.Runtime.InteropServices.Marshal.FinalReleaseComObject(Appointment);
@@ -1696,7 +1695,7 @@ namespace OutlookAddIn
                             itemsToSugarOutlookID.Add(outlookItem.EntryID);
                         }
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookItem);
+                    if (Marshal.IsComObject(outlookItem)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookItem);
                     GC.WaitForPendingFinalizers();
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
@@ -1756,7 +1755,7 @@ namespace OutlookAddIn
                                         itemsToOutlookSugarID.Add(strContactSugarID);
                                     }
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(Task);
+                                if (Marshal.IsComObject(Task)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Task);
                                 GC.WaitForPendingFinalizers();
                                 GC.Collect();
                                 GC.WaitForPendingFinalizers();
@@ -1854,7 +1853,7 @@ namespace OutlookAddIn
                         this.CreateSugarCRMTask(outlookTask);
                         i++;
                         InvokeUpdateProgressBar(i);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookTask);
+                        if (Marshal.IsComObject(outlookTask)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookTask);
                     }
                 }
                 #endregion
@@ -1871,7 +1870,7 @@ namespace OutlookAddIn
 
                         j++;
                         InvokeUpdateProgressBar(j);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookTask);
+                        if (Marshal.IsComObject(outlookTask)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookTask);
                     }
                 }
                 #endregion
@@ -1961,7 +1960,7 @@ namespace OutlookAddIn
                             itemsToSugarOutlookID.Add(outlookItem.EntryID);
                         }
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookItem);
+                    if (Marshal.IsComObject(outlookItem)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookItem);
                     GC.WaitForPendingFinalizers();
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
@@ -2014,7 +2013,7 @@ namespace OutlookAddIn
                                         itemsToOutlookSugarID.Add(strContactSugarID);
                                     }
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(Appointment);
+                                if (Marshal.IsComObject(Appointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Appointment);
                                 GC.WaitForPendingFinalizers();
                                 GC.Collect();
                                 GC.WaitForPendingFinalizers();
@@ -2110,7 +2109,7 @@ namespace OutlookAddIn
                         this.CreateSugarCRMAppointment(outlookAppointment);
                         i++;
                         InvokeUpdateProgressBar(i);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
+                        if (Marshal.IsComObject(outlookAppointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
                     }
                 }
                 #endregion
@@ -2127,7 +2126,7 @@ namespace OutlookAddIn
 
                         j++;
                         InvokeUpdateProgressBar(j);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
+                        if (Marshal.IsComObject(outlookAppointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
                     }
                 }
                 #endregion
@@ -2222,7 +2221,7 @@ namespace OutlookAddIn
                                 itemsToSugarOutlookID.Add(outlookItem.EntryID);
                             }
                         }
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookItem);
+                        if (Marshal.IsComObject(outlookItem)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookItem);
                         GC.WaitForPendingFinalizers();
                         GC.Collect();
                         GC.WaitForPendingFinalizers();
@@ -2278,7 +2277,7 @@ namespace OutlookAddIn
                                         itemsToOutlookSugarID.Add(strContactSugarID);
                                     }
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(Appointment);
+                                if (Marshal.IsComObject(Appointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Appointment);
                                 GC.WaitForPendingFinalizers();
                                 GC.Collect();
                                 GC.WaitForPendingFinalizers();
@@ -2375,7 +2374,7 @@ namespace OutlookAddIn
                         this.CreateSugarCRMAppointment(outlookAppointment);
                         i++;
                         InvokeUpdateProgressBar(i);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
+                        if (Marshal.IsComObject(outlookAppointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
                     }
                 }
                 #endregion
@@ -2392,7 +2391,7 @@ namespace OutlookAddIn
 
                         j++;
                         InvokeUpdateProgressBar(j);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
+                        if (Marshal.IsComObject(outlookAppointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
                     }
                 }
                 #endregion
@@ -2529,9 +2528,9 @@ namespace OutlookAddIn
         public void UpdateSugarCRMCall(AppointmentItem Appointment)
         {
             SugarCRM.set_entry_result result = new SugarCRM.set_entry_result();
-            // There are five fields. Start is sent under start_date, and the duration in minutes
-            // is sent as-is.
-            SugarCRM.name_value[] NewEntry = new SugarCRM.name_value[5];
+            // There are six fields: the start, and the duration split into hours and minutes, under
+            // the names the Calls fields are read back with.
+            SugarCRM.name_value[] NewEntry = new SugarCRM.name_value[6];
 
             Globals.OSOP.Log("Updating appointment in SugarCRM: " + Appointment.Subject, "INFO");
 
@@ -2542,8 +2541,9 @@ namespace OutlookAddIn
 
             NewEntry[1] = this.SugarHelper.SetNameValuePair("description", Appointment.Body);
             NewEntry[2] = this.SugarHelper.SetNameValuePair("name", Appointment.Subject);
-            NewEntry[3] = this.SugarHelper.SetNameValuePair("start_date", formatedStart);
-            NewEntry[4] = this.SugarHelper.SetNameValuePair("duration", Appointment.Duration.ToString());
+            NewEntry[3] = this.SugarHelper.SetNameValuePair("date_start", formatedStart);
+            NewEntry[4] = this.SugarHelper.SetNameValuePair("duration_minutes", (Appointment.Duration % 60).ToString());
+            NewEntry[5] = this.SugarHelper.SetNameValuePair("duration_hours", (Appointment.Duration / 60).ToString());
 
             result = this.SugarHelper.SetEntry("Calls", NewEntry);
             // The last argument is 1, which records this item as a call in the sync store.
@@ -2560,7 +2560,7 @@ namespace OutlookAddIn
 
                 string sugarID = this.SugarHelper.GetValueByKey(sugarEntry, "id");
 
-                // The server start time is read as local time.
+                // The server start time is UTC and is shown as local time.
                 Appointment.Start = this.GetCorrectDate(this.SugarHelper.GetValueByKey(sugarEntry, "date_start"));
 
                 // Calls keep their existing end time. Meetings get end = start + minutes + hours.
@@ -2679,7 +2679,7 @@ namespace OutlookAddIn
                 }
                 syncDataManager.AddSyncItem(syncType, createAppointment.EntryID, sugarID, 1, DateTime.Now.ToString(), syncFlag);
 
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(createAppointment);
+                if (Marshal.IsComObject(createAppointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(createAppointment);
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 GC.Collect();
@@ -2769,7 +2769,7 @@ namespace OutlookAddIn
 
                 string exMessage = string.Format("APPOINTMENT SAVE EXCEPTION: Exception: {0} \n\nStack: {1}", ex.Message, ex.StackTrace);
                 Globals.OSOP.Log(exMessage, "DEBUG");
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
+                if (Marshal.IsComObject(outlookAppointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 GC.Collect();
@@ -2961,8 +2961,8 @@ namespace OutlookAddIn
         }
 
         /// <summary>
-        /// The text is read as local time. If that fails, the value goes through Convert. Empty
-        /// text gives a fixed 1970 date.
+        /// The text is the server's UTC time, returned as local time. If that fails, the value goes
+        /// through Convert. Empty text gives a fixed 1970 date.
         /// </summary>
         public DateTime GetCorrectDate(string datetime)
         {

@@ -12,7 +12,7 @@ namespace OutlookAddIn
     class UpdateManager
     {
         // Private members.
-        private string path = "http://www.vendor.example/updates/OOP-updates.xml";
+        private string path = Globals.OSOP.settings.update_url;
         private SettingsForm frmSettings;
 
         // Public
