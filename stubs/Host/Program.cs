@@ -23,6 +23,9 @@ namespace Host
             string storePath = args.Length > 0 ? args[0] : "store.xml";
             string addInPath = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OutlookAddIn.dll");
             System.Windows.Forms.Application.EnableVisualStyles();
+            // the mail client's Windows environment names the roaming application-data folder
+            if (Environment.GetEnvironmentVariable("APPDATA") == null)
+                Environment.SetEnvironmentVariable("APPDATA", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
             StandInStore.Load(storePath);
 
             ExplorerForm explorer = new ExplorerForm(OutlookApp);

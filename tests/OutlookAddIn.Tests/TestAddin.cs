@@ -32,6 +32,12 @@ namespace OutlookAddIn.Tests
             {
                 if (startError != null) throw new InvalidOperationException("start-up failed", startError);
                 if (Addin != null) return Addin;
+                // Under Mono, System.Web's HttpRuntime (first used by a licence request) replaces the
+                // configuration of a test domain with machine.config alone; start it now and keep ours.
+                FieldInfo configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+                object config = configSystem.GetValue(null);
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(System.Web.HttpRuntime).TypeHandle);
+                configSystem.SetValue(null, config);
                 if (Environment.GetEnvironmentVariable("APPDATA") == null)
                     Environment.SetEnvironmentVariable("APPDATA", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
                 StartServer();
