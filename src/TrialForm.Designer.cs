@@ -125,7 +125,7 @@ namespace OutlookAddIn
         private System.Windows.Forms.TextBox textBoxLastName;
         private System.Windows.Forms.Label labelEmailAddress;
         private System.Windows.Forms.TextBox textBoxEmailAddress;
-        private System.Windows.Forms.Button buttonSend;
+        protected System.Windows.Forms.Button buttonSend;
         private System.Windows.Forms.Button buttonCancel;
     }
 }

@@ -12,6 +12,9 @@ namespace OutlookAddIn
     public partial class TrialForm : Form
     {
         public SettingsForm parent;
+        // what the licence server is asked for, and the translation key of the send button
+        protected string method = "trial";
+        protected string buttonKey = "LBL_BUTTON_REQUEST_TRIAL";
 
         public TrialForm()
         {
@@ -27,7 +30,7 @@ namespace OutlookAddIn
                     this.labelFirstName.Text = Globals.OSOP.language.Translate("LBL_FIRST_NAME", this.labelFirstName.Text);
                     this.labelLastName.Text = Globals.OSOP.language.Translate("LBL_LAST_NAME", this.labelLastName.Text);
                     this.labelEmailAddress.Text = Globals.OSOP.language.Translate("LBL_EMAIL_ADDRESS", this.labelEmailAddress.Text);
-                    this.buttonSend.Text = Globals.OSOP.language.Translate("LBL_BUTTON_REQUEST_TRIAL", this.buttonSend.Text);
+                    this.buttonSend.Text = Globals.OSOP.language.Translate(buttonKey, this.buttonSend.Text);
                     this.buttonCancel.Text = Globals.OSOP.language.Translate("LBL_BUTTON_CANCEL", this.buttonCancel.Text);
                 }
                 catch (Exception ex)
@@ -41,7 +44,7 @@ namespace OutlookAddIn
         {
             try
             {
-                // The trial is tied to the host and user name, as an activation is, so the
+                // The request is tied to the host and user name, as an activation is, so the
                 // connection typed in the settings form must work first.
                 if (parent.testSettings(false))
                 {
@@ -55,23 +58,13 @@ namespace OutlookAddIn
                     dataArgs.Add("last_name", textBoxLastName.Text);
                     dataArgs.Add("email", textBoxEmailAddress.Text);
 
-                    hdata.Add("method", "trial");
+                    hdata.Add("method", method);
                     hdata.Add("post_data", dataArgs);
 
-                    string responseString = parent.MakeJSONRequest(hdata, "trial");
+                    string responseString = parent.MakeJSONRequest(hdata, method);
 
                     JavaScriptSerializer ser = new JavaScriptSerializer();
-                    RestObject o = ser.Deserialize<RestObject>(responseString);
-
-                    if (o.trial_sent == "true")
-                    {
-                        Globals.OSOP.ShowMessage(Globals.OSOP.language.Translate("LBL_TRIAL_SENT", "Your trial licence key has been sent to your email address."), "Trial Requested", "ok");
-                        Close();
-                    }
-                    else
-                    {
-                        Globals.OSOP.ShowMessage(Globals.OSOP.language.Translate("LBL_ERROR_TRIAL_FAILED", "The trial request was refused."), "Trial Error", "error");
-                    }
+                    ShowReply(ser.Deserialize<RestObject>(responseString));
                 }
                 else
                 {
@@ -81,7 +74,20 @@ namespace OutlookAddIn
             catch (Exception ex)
             {
                 Globals.OSOP.Log(ex.Message, "FATAL");
-                Globals.OSOP.ShowMessage("There was a problem while trying to request your trial.", "Trial Error", "error");
+                Globals.OSOP.ShowMessage("There was a problem while contacting the licence server.", Text, "error");
+            }
+        }
+
+        internal virtual void ShowReply(RestObject o)
+        {
+            if (o.trial_sent == "true")
+            {
+                Globals.OSOP.ShowMessage(Globals.OSOP.language.Translate("LBL_TRIAL_SENT", "Your trial licence key has been sent to your email address."), "Trial Requested", "ok");
+                Close();
+            }
+            else
+            {
+                Globals.OSOP.ShowMessage(Globals.OSOP.language.Translate("LBL_ERROR_TRIAL_FAILED", "The trial request was refused."), "Trial Error", "error");
             }
         }
 

@@ -111,13 +111,19 @@ namespace OutlookAddIn.Tests
         /// <summary>A private field of a form, such as one of its controls.</summary>
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+            return (T)Member(target, t => t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)).GetValue(target);
         }
 
         /// <summary>Runs a form's event handler on the UI thread, as a click does.</summary>
         public static void Click(object target, string handler)
         {
-            Ui(() => target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, new object[] { null, EventArgs.Empty }));
+            Ui(() => Member(target, t => t.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)).Invoke(target, new object[] { null, EventArgs.Empty }));
+        }
+
+        static T Member<T>(object target, Func<Type, T> find) where T : class
+        {
+            for (Type t = target.GetType(); ; t = t.BaseType)
+                if (find(t) != null) return find(t);
         }
 
         public static bool WaitFor(Func<bool> condition, int milliseconds = 30000)
