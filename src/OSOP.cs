@@ -119,6 +119,11 @@ namespace OutlookAddIn
                 licenseMan.handleError();
             }
 
+            CheckForUpdates();
+        }
+
+        private void CheckForUpdates()
+        {
             if (settings.check_on_startup)
             {
                 UpdateManager updateManager = new UpdateManager(new SettingsForm());

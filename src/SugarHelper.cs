@@ -75,7 +75,7 @@ namespace OutlookAddIn
         /// <summary>
         /// Error buffer
         /// </summary>
-        private string error;
+        private string error = string.Empty;
 
         /// <summary>
         /// Constructor
