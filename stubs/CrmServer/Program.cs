@@ -138,8 +138,6 @@ namespace CrmServer
         {
             byte[] data = Encoding.UTF8.GetBytes(text ?? "");
             resp.StatusCode = status;
-            // Mono's client and listener lose replies on reused connections: one request each.
-            resp.KeepAlive = false;
             resp.ContentType = type;
             resp.ContentLength64 = data.Length;
             if (text != null)

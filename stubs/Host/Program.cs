@@ -22,6 +22,9 @@ namespace Host
         {
             string storePath = args.Length > 0 ? args[0] : "store.xml";
             string addInPath = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OutlookAddIn.dll");
+            // Mono's HttpWebRequest resumes its awaits on the calling thread's context: under the
+            // WinForms one a SOAP call made on the UI thread would wait for itself until its timeout.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             System.Windows.Forms.Application.EnableVisualStyles();
             // the mail client's Windows environment names the roaming application-data folder
             if (Environment.GetEnvironmentVariable("APPDATA") == null)

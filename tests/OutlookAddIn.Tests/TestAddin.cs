@@ -44,6 +44,9 @@ namespace OutlookAddIn.Tests
                 var ready = new ManualResetEvent(false);
                 var ui = new Thread(() =>
                 {
+                    // Mono's HttpWebRequest resumes its awaits on the calling thread's context: under the
+                    // WinForms one a SOAP call made on this thread would wait for itself until its timeout.
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
                     invoker = new Control();
                     invoker.CreateControl();
                     ready.Set();
