@@ -59,13 +59,12 @@ namespace OutlookAddIn
         {
             this.SugarHelper = Globals.OSOP.helper;
 
-            // Dispose does not return from this handler, so the code below still runs after a
-            // failed license check.
             if (!Globals.OSOP.licenseMan.CheckLicense(settings.host, settings.username, settings.license_key, true))
             {
                 Globals.OSOP.licenseMan.handleError();
                 Globals.OSOP.isLoaded = false;
                 this.Dispose();
+                return;
             }
 
             if (!SugarHelper.Authenticate(Globals.OSOP.settings.username, Globals.OSOP.settings.password))

@@ -77,10 +77,10 @@ namespace OutlookAddIn
         public void Process()
         {
             Globals.OSOP.Log("Processing auto archiver", "DEBUG");
+            showStatus();
+
             Thread t = new Thread(Run);
             t.Start();
-
-            showStatus();
         }
 
         public void showStatus()
