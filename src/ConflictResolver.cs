@@ -72,6 +72,7 @@ namespace OutlookAddIn
                             getTaskConflict(id);
                             break;
                         case "Meetings":
+                        case "Calls":
                             getAppointmentConflict(id);
                             break;
                     }
@@ -115,6 +116,8 @@ namespace OutlookAddIn
 
             //perform search
             Microsoft.Office.Interop.Outlook.ContactItem item = (Microsoft.Office.Interop.Outlook.ContactItem)items.Find(syncSearchQuery);
+            // only contacts created from SugarCRM carry the property; the sync store links the others
+            if (item == null && syncDataManager.GetOutlookID("Contact", id) != string.Empty) item = (Microsoft.Office.Interop.Outlook.ContactItem)Globals.OSOP.Application.Session.GetItemFromID(syncDataManager.GetOutlookID("Contact", id));
 
             return item;
 
@@ -138,6 +141,8 @@ namespace OutlookAddIn
             
             //perform search
             Microsoft.Office.Interop.Outlook.TaskItem task = (Microsoft.Office.Interop.Outlook.TaskItem)items.Find(syncSearchQuery);
+            // synced tasks carry no such property; the sync store links them
+            if (task == null && syncDataManager.GetOutlookID("Task", id) != string.Empty) task = (Microsoft.Office.Interop.Outlook.TaskItem)Globals.OSOP.Application.Session.GetItemFromID(syncDataManager.GetOutlookID("Task", id));
 
             return task;
 

@@ -69,7 +69,7 @@ namespace OutlookAddIn.Tests
 
             store.ClearAppointmentRelationships(entryId);
             store.CreateAppointmentRelationship(entryId, "Users", contact);
-            Assert.Equal(1, store.GetAppointmentRelationships(entryId).Count);
+            Assert.Single(store.GetAppointmentRelationships(entryId));
             Assert.Equal("Users", store.GetAppointmentRelationships(entryId)[contact]);
         }
 
