@@ -129,7 +129,11 @@ namespace OutlookAddIn.Tests
         [Fact]
         public void ProxyTestPassesThroughTinyproxyAndFailsWhenItIsClosed()
         {
-            // a loopback address never goes through a proxy: the server is named by the host name
+            // a loopback address never goes through a proxy: the server is named by the host name,
+            // which the proxy must resolve to this machine's loopback address alone
+            var getent = Process.Start(new ProcessStartInfo("getent", "ahostsv4 " + Dns.GetHostName()) { UseShellExecute = false, RedirectStandardOutput = true });
+            foreach (string line in getent.StandardOutput.ReadToEnd().Split('\n'))
+                Assert.True(line == "" || line.StartsWith("127."), Dns.GetHostName() + " is not a loopback name: " + line);
             int port = FreePort(), proxyPort = FreePort();
             Process server = Server(port, "--listen +");
             string dir = Path.Combine(Path.GetTempPath(), "tinyproxy-" + proxyPort);
