@@ -20,21 +20,30 @@ namespace OutlookAddIn
 
         internal static readonly object DatabaseLock = new object();
 
+        private static bool tablesCreated;
+
         /// <summary>
-        /// Opens the database, creating the file and its tables when missing. Callers hold
-        /// DatabaseLock.
+        /// Opens the database, creating the file and its tables when missing (once per process).
+        /// Callers hold DatabaseLock.
         /// </summary>
         internal static SQLiteConnection Open()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(DatabasePath));
+            if (!tablesCreated)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(DatabasePath));
+            }
             SQLiteConnection connection = new SQLiteConnection("Data Source=" + DatabasePath);
             connection.Open();
-            using (SQLiteCommand command = new SQLiteCommand(
-                "CREATE TABLE IF NOT EXISTS sync_items (type TEXT NOT NULL, outlook_id TEXT NOT NULL, sugar_id TEXT, marked INTEGER NOT NULL DEFAULT 0, last_sync TEXT, is_call INTEGER NOT NULL DEFAULT 0, PRIMARY KEY (type, outlook_id));" +
-                "CREATE TABLE IF NOT EXISTS appointment_relationships (outlook_id TEXT NOT NULL, module TEXT NOT NULL, sugar_id TEXT NOT NULL, PRIMARY KEY (outlook_id, sugar_id));" +
-                "CREATE TABLE IF NOT EXISTS ignored_addresses (address TEXT NOT NULL PRIMARY KEY COLLATE NOCASE);", connection))
+            if (!tablesCreated)
             {
-                command.ExecuteNonQuery();
+                using (SQLiteCommand command = new SQLiteCommand(
+                    "CREATE TABLE IF NOT EXISTS sync_items (type TEXT NOT NULL, outlook_id TEXT NOT NULL, sugar_id TEXT, marked INTEGER NOT NULL DEFAULT 0, last_sync TEXT, is_call INTEGER NOT NULL DEFAULT 0, PRIMARY KEY (type, outlook_id));" +
+                    "CREATE TABLE IF NOT EXISTS appointment_relationships (outlook_id TEXT NOT NULL, module TEXT NOT NULL, sugar_id TEXT NOT NULL, PRIMARY KEY (outlook_id, sugar_id));" +
+                    "CREATE TABLE IF NOT EXISTS ignored_addresses (address TEXT NOT NULL PRIMARY KEY COLLATE NOCASE);", connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+                tablesCreated = true;
             }
             return connection;
         }
