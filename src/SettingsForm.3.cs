@@ -176,13 +176,13 @@ namespace OutlookAddIn
             //sent folder
             MAPIFolder mf;
             // When no sent folder is stored, the default Sent Items folder of the running Outlook
-            // session is shown instead. This form never sets labelSentPath.Tag, so the value saved
-            // for it depends on code outside this file.
+            // session is shown instead and the Tag stays unset, so Save keeps "no folder".
             if (settings.outboxFolderID != string.Empty)
             {
                 String[] folderSegments = settings.outboxFolderID.Split(new char[] { '|' });
                 mf = olNS.GetFolderFromID(folderSegments[0], folderSegments[1]);
                 labelSentPath.Text = mf.FullFolderPath;
+                labelSentPath.Tag = settings.outboxFolderID;
             }
             else
             {

@@ -258,7 +258,10 @@ namespace Microsoft.Office.Interop.Outlook
                 form.CancelButton = cancel;
                 tree.Nodes.Add(FolderNode(Root));
                 tree.ExpandAll();
-                return form.ShowDialog() == DialogResult.OK && tree.SelectedNode != null ? (MAPIFolder)tree.SelectedNode.Tag : null;
+                // under Mono the tree has cleared SelectedNode once ShowDialog returns: keep the node selected at OK
+                TreeNode chosen = null;
+                ok.Click += (s, e) => chosen = tree.SelectedNode;
+                return form.ShowDialog() == DialogResult.OK && chosen != null ? (MAPIFolder)chosen.Tag : null;
             }
         }
 

@@ -19,6 +19,8 @@ namespace OutlookAddIn.Tests
         public void Dispose()
         {
             StandInStore.PickFolderAnswer = null;
+            settings.outboxFolderID = "";
+            settings.Save();
             addin.licenseMan.PRO_UNLOCKED = false;
             TestAddin.Ui(TestAddin.CloseForms);
             Dialogs.Answer = DialogResult.No;
@@ -93,8 +95,16 @@ namespace OutlookAddIn.Tests
         {
             addin.licenseMan.PRO_UNLOCKED = true;
             MAPIFolder inbox = addin.Application.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox);
+            MAPIFolder sent = addin.Application.Session.GetDefaultFolder(OlDefaultFolders.olFolderSentMail);
+            settings.outboxFolderID = sent.EntryID + "|" + sent.StoreID;
+            settings.Save();
             StandInStore.PickFolderAnswer = () => inbox;
             SettingsForm form = Open();
+            // a Save that does not touch the stored sent folder keeps it
+            TestAddin.Click(form, "button_save_Click");
+            Dialogs.Take();
+            Assert.Equal(sent.EntryID + "|" + sent.StoreID, new Properties.Settings().outboxFolderID);
+            form = Open();
             string[,] pickers =
             {
                 { "buttonSelectFolder_Click", "buttonClearFolder_Click", "textBoxArchiveFolderName" },
