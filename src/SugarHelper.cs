@@ -220,11 +220,11 @@ namespace OutlookAddIn
                     {
                         Globals.OSOP.Log(e1.Message, "FATAL");
                     }
-                    if (resp.ResponseUri.ToString() != url)
+                    if (resp != null && resp.ResponseUri.ToString() != url)
                     {
                         url = resp.ResponseUri.ToString();
                     }
-                    resp.Close();
+                    resp?.Close();
 
                     if (url != string.Empty)
                     {

@@ -127,6 +127,23 @@ namespace OutlookAddIn.Tests
         }
 
         [Fact]
+        public void AConnectionSetUpWhileTheServerIsDownLogsInOnceItIsUp()
+        {
+            int port = FreePort();
+            var sh = new SugarHelper(true);
+            sh.SetupClient("http://127.0.0.1:" + port);
+            Process server = Server(port, "");
+            try
+            {
+                Assert.True(sh.Authenticate("demo", "demo"));
+            }
+            finally
+            {
+                Stop(server);
+            }
+        }
+
+        [Fact]
         public void ProxyTestPassesThroughTinyproxyAndFailsWhenItIsClosed()
         {
             // a loopback address never goes through a proxy: the server is named by the host name,
