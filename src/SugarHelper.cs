@@ -604,6 +604,7 @@ namespace OutlookAddIn
             {
                 this.error = "Unable to get relationship: " + ex;
                 this.logError();
+                return result;
             }
             if (result.error.number != "0")
             {

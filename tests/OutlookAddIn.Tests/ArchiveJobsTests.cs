@@ -252,6 +252,14 @@ namespace OutlookAddIn.Tests
         }
 
         [Fact]
+        public void RelationsAskedOfAServerThatCannotBeReachedComeBackAsNone()
+        {
+            var sh = new SugarHelper(true);
+            sh.SetupClient("http://127.0.0.1:1");
+            Assert.Null(sh.GetRelationships("Meetings", "Contacts", Guid.NewGuid().ToString(), "").ids);
+        }
+
+        [Fact]
         public void ArchiveFromAnOpenMailOpensTheArchiveWindowWithThatMail()
         {
             MailItem mail = Mail(name + " open", name + "@example.com");
