@@ -500,6 +500,8 @@ namespace OutlookAddIn
             int numBytes = System.Convert.ToInt32(fInfo.Length);
             BinaryReader br = new BinaryReader(fInfo.OpenRead());
             byte[] data = br.ReadBytes(numBytes);
+            br.Close();
+            File.Delete(tempFile);
             /** Step 1: create a new note with blank file **/
             name_value[] payload = new name_value[]
             {
@@ -522,8 +524,6 @@ namespace OutlookAddIn
             note.id = resultSetNote.id;
 
             set_entry_result resultNoteAttachment = sugarClient.set_note_attachment(sessionId, note);
-            br.Close();
-            File.Delete(tempFile);
             if (resultNoteAttachment.id.Length < 36)
             {
                 Globals.OSOP.Log(resultNoteAttachment.error.description, "ERROR");
