@@ -4,6 +4,7 @@ using System.Text;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections;
+using System.Collections.Specialized;
 using System.Globalization;
 using System.Net;
 using System.Net.Security;
@@ -699,7 +700,7 @@ namespace OutlookAddIn
             {
                 // Get distinct entries
                 #region Remove 1m duplicates
-                Hashtable distinctId = new Hashtable();
+                OrderedDictionary distinctId = new OrderedDictionary();
                 int i = 0;
                 foreach (entry_value entry in dataResult.entry_list)
                 {
