@@ -69,7 +69,7 @@ namespace OutlookAddIn
                         this.frmSettings.labelLatestVersion.Text = node.ChildNodes[1].InnerText;
                         this.latestVersion = node.ChildNodes[1].InnerText;
                         // Compare local version with remote version.
-                        if (string.Compare(node.ChildNodes[1].InnerText, localVersion) > 0)
+                        if (new Version(node.ChildNodes[1].InnerText) > new Version(localVersion))
                         {
                             // Upgrade available!
                             this.frmSettings.labelLatestVersion.ForeColor = System.Drawing.Color.Green;

@@ -22,6 +22,7 @@ namespace OutlookAddIn.Tests
         {
             WebRequest.DefaultWebProxy = defaultProxy;
             addin.settings.check_on_startup = false;
+            addin.settings.update_url = TestAddin.Host + "/updates/OOP-updates.xml";
             TestAddin.Ui(TestAddin.CloseForms);
             Dialogs.Answer = DialogResult.No;
             Dialogs.Take();
@@ -230,6 +231,21 @@ namespace OutlookAddIn.Tests
             File.Delete(path);
             TestAddin.Click(form, "buttonDownloadUpdate_Click");
             AssertDownloaded(path);
+        }
+
+        /// <summary>A feed file offering this version from this address.</summary>
+        static string Feed(string version, string url)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "feed-" + version + ".xml");
+            File.WriteAllText(file, "<Updates><Update for=\"12\"><Name>OutlookAddIn</Name><Version>" + version + "</Version><Url>" + url + "</Url></Update></Updates>");
+            return file;
+        }
+
+        [Fact]
+        public void UpdateCheckComparesTheVersionsAsNumbers()
+        {
+            addin.settings.update_url = Feed("10.0.0.0", TestAddin.Host + "/updates/OutlookAddIn-10.0.0.0.zip");
+            Assert.True(TestAddin.Ui(() => new UpdateManager(new SettingsForm()).GetUpdates()));
         }
 
         [Fact]
