@@ -97,7 +97,7 @@ namespace OutlookAddIn
                 }
 
                 // Set the download path.
-                this.downloadPath = tempDir + @"\" + latestVersion + ".zip";
+                this.downloadPath = tempDir + @"\" + System.IO.Path.GetFileName(latestVersion + ".zip");
 
                 if (updateFount)
                 {
