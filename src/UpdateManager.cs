@@ -154,6 +154,13 @@ namespace OutlookAddIn
                 });
             }
 
+            // A failed or cancelled download leaves no whole file to open.
+            if (e.Error != null || e.Cancelled)
+            {
+                Globals.OSOP.ShowMessage("Error downloading update: " + (e.Cancelled ? "cancelled" : e.Error.Message) + " From: " + this.UpdateDownloadURL, "Error", "ERROR");
+                return;
+            }
+
             try
             {
                 System.Diagnostics.Process.Start(this.downloadPath);

@@ -249,6 +249,19 @@ namespace OutlookAddIn.Tests
         }
 
         [Fact]
+        public void DownloadThatFailsIsNotOpened()
+        {
+            // the server has no such file
+            addin.settings.update_url = Feed("4.2.0.0", TestAddin.Host + "/updates/OutlookAddIn-4.2.0.0.zip");
+            UpdateManager manager = TestAddin.Ui(() => { var m = new UpdateManager(new SettingsForm()); m.GetUpdates(); return m; });
+            Dialogs.Take();
+
+            TestAddin.Ui(() => manager.DownloadUpdate());
+
+            Assert.True(TestAddin.WaitFor(() => Dialogs.Take().Exists(d => d.StartsWith("Error: Error downloading update"))), "no download error shown");
+        }
+
+        [Fact]
         public void StartUpCheckAsksAboutTheNewerVersionAndYesDownloadsIt()
         {
             MethodInfo check = typeof(OSOP).GetMethod("CheckForUpdates", BindingFlags.NonPublic | BindingFlags.Instance);
