@@ -142,16 +142,27 @@ namespace OutlookAddIn
                     this.frmSettings.progressBarDownload.Visible = true;
                 });
             }
+            else
+            {
+                // A download started on the UI thread reports on the UI thread.
+                this.frmSettings.progressBarDownload.Value = e.ProgressPercentage;
+                this.frmSettings.progressBarDownload.Visible = true;
+            }
       
         }
         private void Completed(object sender, AsyncCompletedEventArgs e)
         {
+            ((WebClient)sender).Dispose();
             if (this.frmSettings.progressBarDownload.InvokeRequired)
             {
                 this.frmSettings.progressBarDownload.Invoke((MethodInvoker)delegate()
                 {
                     this.frmSettings.progressBarDownload.Visible = false;
                 });
+            }
+            else
+            {
+                this.frmSettings.progressBarDownload.Visible = false;
             }
 
             // A failed or cancelled download leaves no whole file to open.
