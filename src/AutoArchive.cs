@@ -326,7 +326,7 @@ namespace OutlookAddIn
                         }
                         
                         if (shouldUpdate){
-                            mailItem.Categories = Globals.OSOP.CATEGORY;
+                            mailItem.Categories = Globals.OSOP.addCategory(mailItem.Categories, Globals.OSOP.CATEGORY);
                             mailItem.Save();
                         }
 

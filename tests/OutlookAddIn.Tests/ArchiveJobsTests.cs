@@ -60,11 +60,12 @@ namespace OutlookAddIn.Tests
         }
 
         /// <summary>A mail that arrives in the Inbox.</summary>
-        MailItem Mail(string subject, string sender)
+        MailItem Mail(string subject, string sender, string categories = "")
         {
             var inbox = addin.Application.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox);
             var mail = (MailItem)inbox.Items.Add(OlItemType.olMailItem);
             mail.Subject = subject;
+            mail.Categories = categories;
             mail.SenderName = "Dana " + name;
             mail.SenderEmailAddress = sender;
             mail.ReceivedTime = DateTime.Now;
@@ -116,6 +117,17 @@ namespace OutlookAddIn.Tests
 
             Assert.True(TestAddin.WaitFor(() => mail.Categories == addin.CATEGORY), "not archived");
             Assert.Equal(new[] { caseId }, ArchivedTo(mail.Subject, "Cases"));
+        }
+
+        [Fact]
+        public void NewMailKeepsTheCategoriesItHasWhenArchived()
+        {
+            Crm("Contacts", "last_name", name, "email1", name + "@example.com");
+            addin.settings.contact_automatic_archive = true;
+
+            MailItem mail = Mail(name + " filed", name + "@example.com", "Business");
+
+            Assert.True(TestAddin.WaitFor(() => mail.Categories == "Business," + addin.CATEGORY), "categories: " + mail.Categories);
         }
 
         [Theory]
