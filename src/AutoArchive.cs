@@ -211,6 +211,8 @@ namespace OutlookAddIn
                         {
                             string type = GetMessageType(mailItem);
                             frm.type = "Auto" + type;
+                            // Archived once, then related to the records each module finds.
+                            string email_id = null;
                            
                             foreach (var module in enabledModules)
                             {
@@ -265,7 +267,7 @@ namespace OutlookAddIn
 
                                             if (res.result_count > 0)
                                             {
-                                                string email_id = frm.archiveEmail(item);
+                                                if (email_id == null) email_id = frm.archiveEmail(item);
 
                                                 if (email_id == "-1")
                                                 {

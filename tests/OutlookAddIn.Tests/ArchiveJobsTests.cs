@@ -31,6 +31,7 @@ namespace OutlookAddIn.Tests
             TestAddin.WaitFor(() => !addin.AutoArchiverIsRunning);
             TestAddin.Ui(() => addin.UnloadPlugin());
             addin.settings.contact_automatic_archive = false;
+            addin.settings.lead_automatic_archive = false;
             addin.settings.case_automatic_archive = false;
             addin.settings.relate_to_parent_account = false;
             addin.settings.populate_context_lookup_list = false;
@@ -117,6 +118,22 @@ namespace OutlookAddIn.Tests
 
             Assert.True(TestAddin.WaitFor(() => mail.Categories == addin.CATEGORY), "not archived");
             Assert.Equal(new[] { caseId }, ArchivedTo(mail.Subject, "Cases"));
+        }
+
+        [Fact]
+        public void NewMailFromAContactThatIsAlsoALeadIsArchivedOnceToBoth()
+        {
+            string contactId = Crm("Contacts", "last_name", name, "email1", name + "@example.com");
+            string leadId = Crm("Leads", "last_name", name, "email1", name + "@example.com");
+            addin.settings.contact_automatic_archive = true;
+            addin.settings.lead_automatic_archive = true;
+
+            MailItem mail = Mail(name + " from both", name + "@example.com");
+
+            Assert.True(TestAddin.WaitFor(() => mail.Categories == addin.CATEGORY), "not archived");
+            Assert.Single(CrmIds("Emails", "emails.name = '" + mail.Subject + "'"));
+            Assert.Equal(new[] { contactId }, ArchivedTo(mail.Subject, "Contacts"));
+            Assert.Equal(new[] { leadId }, ArchivedTo(mail.Subject, "Leads"));
         }
 
         [Fact]
