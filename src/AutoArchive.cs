@@ -204,136 +204,147 @@ namespace OutlookAddIn
                 {
                     foreach (var item in items)
                     {
-                        bool shouldUpdate = false;
-                        MailItem mailItem = (Microsoft.Office.Interop.Outlook.MailItem)Globals.OSOP.Application.Session.GetItemFromID(item, System.Reflection.Missing.Value);
-                        
-                        if (!HasBeenArchived(mailItem))
+                        MailItem mailItem = null;
+                        try
                         {
-                            string type = GetMessageType(mailItem);
-                            frm.type = "Auto" + type;
-                            // Archived once, then related to the records each module finds.
-                            string email_id = null;
-                           
-                            foreach (var module in enabledModules)
+                            bool shouldUpdate = false;
+                            mailItem = (Microsoft.Office.Interop.Outlook.MailItem)Globals.OSOP.Application.Session.GetItemFromID(item, System.Reflection.Missing.Value);
+                        
+                            if (!HasBeenArchived(mailItem))
                             {
-                                if (ShouldArchive(module, type))
+                                string type = GetMessageType(mailItem);
+                                frm.type = "Auto" + type;
+                                // Archived once, then related to the records each module finds.
+                                string email_id = null;
+                           
+                                foreach (var module in enabledModules)
                                 {
-                                    //Is this module set for auto archive?
-                                    Globals.OSOP.Log("Looking for " + module + " in SugarCRM", "DEBUG");
-                                    statusFrm.Invoke(new SetStatusDetails(UpdateStatus), new object[] { module, mailItem.Subject});
-                                    List<string> recips = GetRecipients(mailItem, type);
-                                    string lower = module.ToLower();
-                                    string query = Globals.OSOP.getSearchString(recips);
-
-
-                                    if (query != string.Empty)
+                                    if (ShouldArchive(module, type))
                                     {
+                                        //Is this module set for auto archive?
+                                        Globals.OSOP.Log("Looking for " + module + " in SugarCRM", "DEBUG");
+                                        statusFrm.Invoke(new SetStatusDetails(UpdateStatus), new object[] { module, mailItem.Subject});
+                                        List<string> recips = GetRecipients(mailItem, type);
+                                        string lower = module.ToLower();
+                                        string query = Globals.OSOP.getSearchString(recips);
 
-                                        string inStatement = lower + ".id in (select eabr.bean_id from email_addr_bean_rel eabr INNER JOIN email_addresses ea on eabr.email_address_id = ea.id where eabr.bean_module = '"+module+"' AND ea.email_address IN("+query+") AND ea.deleted = '0' AND eabr.deleted = '0')";
-                                        int maxResults = query.Split(',').Length;
-                                        bool shouldSearch = true;
 
-                                        if(module == "Cases")
+                                        if (query != string.Empty)
                                         {
-                                            string subject = settings.case_macro;
-                                            subject = Regex.Escape(subject);
-                                            subject = subject.Replace("%num%", "([0-9]+)");
 
-                                            Regex regex = new Regex(subject);
-                                            Match match = regex.Match(mailItem.Subject);
+                                            string inStatement = lower + ".id in (select eabr.bean_id from email_addr_bean_rel eabr INNER JOIN email_addresses ea on eabr.email_address_id = ea.id where eabr.bean_module = '"+module+"' AND ea.email_address IN("+query+") AND ea.deleted = '0' AND eabr.deleted = '0')";
+                                            int maxResults = query.Split(',').Length;
+                                            bool shouldSearch = true;
+
+                                            if(module == "Cases")
+                                            {
+                                                string subject = settings.case_macro;
+                                                subject = Regex.Escape(subject);
+                                                subject = subject.Replace("%num%", "([0-9]+)");
+
+                                                Regex regex = new Regex(subject);
+                                                Match match = regex.Match(mailItem.Subject);
     
 
-                                            if (match.Success)
-                                            {
-                                                Globals.OSOP.Log("Found pattern match for Case: " + match.Groups[1], "DEBUG");
-                                                qFields[2] = "case_number";
-                                                inStatement = "(cases.case_number = '" + match.Groups[1] + "')";
-                                                maxResults = 1;                                    
-                                            }
-                                            else
-                                            {
-                                                shouldSearch = false;
-                                            }
-                                   
-                           
-                                        }
-
-                                       
-                                        if (shouldSearch)
-                                        {
-                                            get_entry_list_result res = helper.GetEntryList(module, inStatement, maxResults, "date_entered DESC", 0, false, qFields);
-                                            Globals.OSOP.Log("AUTO ARCHIVE LOOKUP QUERY:" + inStatement, "DEBUG");
-                                            Globals.OSOP.Log("Found " + res.result_count.ToString() + " " + module, "DEBUG");
-
-                                            if (res.result_count > 0)
-                                            {
-                                                if (email_id == null) email_id = frm.archiveEmail(item);
-
-                                                if (email_id == "-1")
+                                                if (match.Success)
                                                 {
-                                                    Globals.OSOP.Log("Failed to automaticly archive email", "ERROR");
+                                                    Globals.OSOP.Log("Found pattern match for Case: " + match.Groups[1], "DEBUG");
+                                                    qFields[2] = "case_number";
+                                                    inStatement = "(cases.case_number = '" + match.Groups[1] + "')";
+                                                    maxResults = 1;                                    
                                                 }
                                                 else
                                                 {
-                                                    foreach (entry_value entry in res.entry_list)
+                                                    shouldSearch = false;
+                                                }
+                                   
+                           
+                                            }
+
+                                       
+                                            if (shouldSearch)
+                                            {
+                                                get_entry_list_result res = helper.GetEntryList(module, inStatement, maxResults, "date_entered DESC", 0, false, qFields);
+                                                Globals.OSOP.Log("AUTO ARCHIVE LOOKUP QUERY:" + inStatement, "DEBUG");
+                                                Globals.OSOP.Log("Found " + res.result_count.ToString() + " " + module, "DEBUG");
+
+                                                if (res.result_count > 0)
+                                                {
+                                                    if (email_id == null) email_id = frm.archiveEmail(item);
+
+                                                    if (email_id == "-1")
                                                     {
-                                                        string id = string.Empty;
-                                                        id = helper.GetValueByKey(entry, "id");
-
-                                                        //Archive Email
-                                                        TreeNode tempNode = new TreeNode(module);
-                                                        TreeNode tempChildNode = new TreeNode("DUMMY");
-                                                        tempChildNode.Tag = id;
-                                                        tempNode.Nodes.Add(tempChildNode);
-                                                        frm.createEmailRelationship(email_id, tempChildNode);
-                                                        Globals.OSOP.Log("Automaticly archived email for " + module + ": " + id, "INFO");
-
-
-                                                        //Get Parent Account
-                                                        if (module == "Contacts" && settings.relate_to_parent_account)
+                                                        Globals.OSOP.Log("Failed to automaticly archive email", "ERROR");
+                                                    }
+                                                    else
+                                                    {
+                                                        foreach (entry_value entry in res.entry_list)
                                                         {
-                                                            TreeNode accountNode = new TreeNode("Accounts");
-                                                            TreeNode accountChildNode = new TreeNode("DUMMY");
+                                                            string id = string.Empty;
+                                                            id = helper.GetValueByKey(entry, "id");
 
-                                                            string account_id = helper.GetValueByKey(entry, "account_id");
+                                                            //Archive Email
+                                                            TreeNode tempNode = new TreeNode(module);
+                                                            TreeNode tempChildNode = new TreeNode("DUMMY");
+                                                            tempChildNode.Tag = id;
+                                                            tempNode.Nodes.Add(tempChildNode);
+                                                            frm.createEmailRelationship(email_id, tempChildNode);
+                                                            Globals.OSOP.Log("Automaticly archived email for " + module + ": " + id, "INFO");
 
-                                                            if (account_id != string.Empty)
+
+                                                            //Get Parent Account
+                                                            if (module == "Contacts" && settings.relate_to_parent_account)
                                                             {
-                                                                accountChildNode.Tag = account_id;
-                                                                accountNode.Nodes.Add(accountChildNode);
-                                                                frm.createEmailRelationship(email_id, accountChildNode);
-                                                                Globals.OSOP.Log("Automaticly archived email for Accounts: " + account_id, "INFO");
+                                                                TreeNode accountNode = new TreeNode("Accounts");
+                                                                TreeNode accountChildNode = new TreeNode("DUMMY");
+
+                                                                string account_id = helper.GetValueByKey(entry, "account_id");
+
+                                                                if (account_id != string.Empty)
+                                                                {
+                                                                    accountChildNode.Tag = account_id;
+                                                                    accountNode.Nodes.Add(accountChildNode);
+                                                                    frm.createEmailRelationship(email_id, accountChildNode);
+                                                                    Globals.OSOP.Log("Automaticly archived email for Accounts: " + account_id, "INFO");
+                                                                }
                                                             }
-                                                        }
 
-                                                    }//forech
+                                                        }//forech
 
-                                                    shouldUpdate = true;
+                                                        shouldUpdate = true;
 
+                                                    }
                                                 }
                                             }
-                                        }
 
+                                        }
+                                    }
+                                    else
+                                    {
+                                        Globals.OSOP.Log("Auto archiving not enabled for this type", "DEBUG");
                                     }
                                 }
-                                else
-                                {
-                                    Globals.OSOP.Log("Auto archiving not enabled for this type", "DEBUG");
-                                }
+                            }
+                            else
+                            {
+                                Globals.OSOP.Log("This email has already been archived", "DEBUG");
+                            }
+                        
+                            if (shouldUpdate){
+                                mailItem.Categories = Globals.OSOP.addCategory(mailItem.Categories, Globals.OSOP.CATEGORY);
+                                mailItem.Save();
                             }
                         }
-                        else
+                        catch (Exception ex)
                         {
-                            Globals.OSOP.Log("This email has already been archived", "DEBUG");
+                            // One mail failing, e.g. moved or deleted meanwhile, leaves the rest to be archived.
+                            Globals.OSOP.Log("Error with auto archiving: " + ex.Message + ex.StackTrace, "ERROR");
                         }
-                        
-                        if (shouldUpdate){
-                            mailItem.Categories = Globals.OSOP.addCategory(mailItem.Categories, Globals.OSOP.CATEGORY);
-                            mailItem.Save();
+                        finally
+                        {
+                            if (mailItem != null && System.Runtime.InteropServices.Marshal.IsComObject(mailItem))
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(mailItem);
                         }
-
-                        if (System.Runtime.InteropServices.Marshal.IsComObject(mailItem))
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(mailItem);
                         GC.WaitForPendingFinalizers();
                         GC.Collect();
                         GC.WaitForPendingFinalizers();

@@ -147,6 +147,22 @@ namespace OutlookAddIn.Tests
             Assert.True(TestAddin.WaitFor(() => mail.Categories == "Business," + addin.CATEGORY), "categories: " + mail.Categories);
         }
 
+        [Fact]
+        public void NewMailIsArchivedWhenAMailQueuedBeforeItIsDeleted()
+        {
+            Crm("Contacts", "last_name", name, "email1", name + "@example.com");
+            addin.settings.contact_automatic_archive = true;
+            // an earlier run is still going, so both mails wait in the queue
+            addin.AutoArchiverIsRunning = true;
+            MailItem deleted = Mail(name + " deleted", name + "@example.com");
+            MailItem kept = Mail(name + " kept", name + "@example.com");
+            deleted.Delete();
+
+            TestAddin.Ui(() => { addin.AutoArchiverIsRunning = false; addin.processAutoQueue(); });
+
+            Assert.True(TestAddin.WaitFor(() => kept.Categories == addin.CATEGORY), "not archived");
+        }
+
         [Theory]
         [InlineData("Create Contact", "Contacts", "listViewContacts", "Contact created: Contact was created sucessfully.")]
         [InlineData("Create Lead", "Leads", "listViewLeads", "Lead created: lead was created sucessfully.")]
