@@ -71,8 +71,8 @@ namespace OutlookAddIn
         //declarations for MAPI API used
 
         [DllImport("MAPI32.DLL", CharSet = CharSet.Ansi, EntryPoint = "HrGetOneProp@12")]
-        private static extern IntPtr HrGetOneProp(IntPtr pmp, uint ulPropTag,
-           IntPtr ppProp);
+        private static extern int HrGetOneProp(IntPtr pmp, uint ulPropTag,
+           out IntPtr ppProp);
 
         [DllImport("MAPI32.DLL", CharSet = CharSet.Ansi, EntryPoint = "HrSetOneProp@8")]
         private static extern void HrSetOneProp(IntPtr pmp);
@@ -141,8 +141,7 @@ namespace OutlookAddIn
                 // call HrGetOneProp to get the structure containing the property - so need to convert to sruct then use signature e.g.
                 try
                 {
-                    ptrPropValue = HrGetOneProp(ptrInterface, uiPropertyTag, ptrPropValue);
-                    if (ptrPropValue == IntPtr.Zero)
+                    if (HrGetOneProp(ptrInterface, uiPropertyTag, out ptrPropValue) != S_OK || ptrPropValue == IntPtr.Zero)
                     {
                         return "No Property";
                     }
