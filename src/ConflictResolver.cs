@@ -265,10 +265,10 @@ namespace OutlookAddIn
                 cell.FalseValue = false;
                 if ((bool)cell.Value)
                 {
-                    Microsoft.Office.Interop.Outlook.AppointmentItem appointment = getOutlookAppointmentRecord(row.Tag.ToString());
-                    OutlookAddIn.SugarCRM.entry_value entry = getSugarRecord(row.Tag.ToString());
                     if (row.Tag.ToString() != "RESOLVED")
                     {
+                        Microsoft.Office.Interop.Outlook.AppointmentItem appointment = getOutlookAppointmentRecord(row.Tag.ToString());
+                        OutlookAddIn.SugarCRM.entry_value entry = getSugarRecord(row.Tag.ToString());
                         if (radioButtonOutlook.Checked)
                         {
                             syncController.UpdateSugarCRMAppointment(appointment);
@@ -312,10 +312,10 @@ namespace OutlookAddIn
                 cell.FalseValue = false;
                 if ((bool)cell.Value)
                 {
-                    Microsoft.Office.Interop.Outlook.AppointmentItem appointment = getOutlookAppointmentRecord(row.Tag.ToString());
-                    OutlookAddIn.SugarCRM.entry_value entry = getSugarRecord(row.Tag.ToString());
                     if (row.Tag.ToString() != "RESOLVED")
                     {
+                        Microsoft.Office.Interop.Outlook.AppointmentItem appointment = getOutlookAppointmentRecord(row.Tag.ToString());
+                        OutlookAddIn.SugarCRM.entry_value entry = getSugarRecord(row.Tag.ToString());
                         if (radioButtonOutlook.Checked)
                         {
                             syncController.UpdateSugarCRMCall(appointment);
@@ -377,6 +377,7 @@ namespace OutlookAddIn
             }
             catch(Exception x)
             {
+                this.Cursor = Cursors.Default;
                 Globals.OSOP.ShowMessage("Unable to resolve conflict, please see log for more details.", "Error", "error");
                 Globals.OSOP.Log(x.Message + x.StackTrace, "ERROR");
             }

@@ -291,6 +291,44 @@ namespace OutlookAddIn.Tests
         }
 
         [Fact]
+        public void AResolvedMeetingConflictLeftTickedIsReportedAndTheNextIsResolved()
+        {
+            settings.get_assigned_records = true;
+            var mine = new[] { "First", "Second" }.Select(name =>
+            {
+                AppointmentItem a = NewItem<AppointmentItem>(OlDefaultFolders.olFolderCalendar);
+                a.Subject = name + " meeting " + tag;
+                a.Categories = addin.CATEGORY;
+                a.Save();
+                return a;
+            }).ToArray();
+            Sync("Appointments", () => addin.appointmentSyncInProgress);
+            string[] ids = mine.Select(a => new SyncDataManager().GetSugarID("Appointment", a.EntryID)).ToArray();
+
+            NextSecond();
+            for (int i = 0; i < 2; i++)
+            {
+                mine[i].Body = "Outlook notes";
+                mine[i].Save();
+                CrmSet("Meetings", "id", ids[i], "description", "CRM notes");
+            }
+            Sync("Appointments", () => addin.appointmentSyncInProgress);
+
+            ConflictResolver window = TestAddin.Ui(() => System.Windows.Forms.Application.OpenForms.OfType<ConflictResolver>().Single(f => f.Visible && f.module == "Meetings"));
+            foreach (string id in ids)
+            {
+                TestAddin.Ui(() =>
+                {
+                    foreach (DataGridViewRow row in window.dataGridConflicts.Rows) if (id.Equals(row.Tag)) row.Cells[0].Value = true;
+                    TestAddin.Field<RadioButton>(window, "radioButtonSugar").Checked = true;
+                });
+                TestAddin.Click(window, "buttonResolve_Click");
+            }
+            Assert.Equal("CRM notes", mine[1].Body);
+            Assert.Equal(new[] { "Error: This conflict has already been resolved" }, Dialogs.Take());
+        }
+
+        [Fact]
         public void TaskAndCallConflictsAreListedAndResolved()
         {
             TaskItem task = NewItem<TaskItem>(OlDefaultFolders.olFolderTasks);
