@@ -308,13 +308,21 @@ namespace OutlookAddIn
 
         /// <summary>
         /// Contacts, appointments and tasks run one after another on a single thread, and calls are
-        /// not included. This path does not check the in-progress flags, but each step clears its
-        /// own flag at the end.
+        /// not included. Like the single syncs it starts only when none of the three is in progress;
+        /// it sets their flags before its thread starts, and each step clears its own flag at the end.
         /// </summary>
         public void ThreadSyncAll()
         {
-            Thread syncThread = new Thread(new ThreadStart(this.SyncAll));
-            syncThread.Start();
+            if (Globals.OSOP.contactSyncInProgress == false && Globals.OSOP.appointmentSyncInProgress == false && Globals.OSOP.taskSyncInProgress == false)
+            {
+                Globals.OSOP.contactSyncInProgress = Globals.OSOP.appointmentSyncInProgress = Globals.OSOP.taskSyncInProgress = true;
+                Thread syncThread = new Thread(new ThreadStart(this.SyncAll));
+                syncThread.Start();
+            }
+            else
+            {
+                CloseSyncWindow();
+            }
         }
 
         public void SyncAll()

@@ -368,6 +368,19 @@ namespace OutlookAddIn.Tests
         }
 
         [Fact]
+        public void FullSyncLeavesAModuleSyncInProgressAlone()
+        {
+            // as while a contacts sync runs
+            addin.contactSyncInProgress = true;
+            TestAddin.Ui(() => ((CommandBarButton)MenuCommand(addin.Application.ActiveExplorer().CommandBars.ActiveMenuBar.Controls, "SugarCRM", "Sync", "All")).Execute());
+            bool cleared = TestAddin.WaitFor(() => !addin.contactSyncInProgress, 5000);
+            addin.contactSyncInProgress = false;
+            Assert.False(cleared);
+
+            Sync("All", () => addin.contactSyncInProgress || addin.appointmentSyncInProgress || addin.taskSyncInProgress);
+        }
+
+        [Fact]
         public void AutoSyncRunsTheTickedTypesOnItsTimer()
         {
             settings.auto_sync_tasks = true;
