@@ -2379,7 +2379,8 @@ namespace OutlookAddIn
                     foreach (string outlookItem in itemsToOutlook)
                     {
                         AppointmentItem outlookAppointment = (AppointmentItem)Globals.OSOP.Application.Session.GetItemFromID(outlookItem, Type.Missing);
-                        this.CreateSugarCRMAppointment(outlookAppointment);
+                        // With no server ID stored yet, the call is sent without one and created.
+                        this.UpdateSugarCRMCall(outlookAppointment);
                         i++;
                         InvokeUpdateProgressBar(i);
                         if (Marshal.IsComObject(outlookAppointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointment);

@@ -222,8 +222,16 @@ namespace OutlookAddIn.Tests
         {
             string call = CrmOnList("Calls", "name", "CRM call " + tag, "date_start", "2026-05-06 10:00:00", "duration_hours", "0", "duration_minutes", "45");
             string before = settings.calls_last_sync;
+            // recorded as a call before it has a server ID
+            AppointmentItem mine = NewItem<AppointmentItem>(OlDefaultFolders.olFolderCalendar);
+            mine.Subject = "Outlook call " + tag;
+            mine.Save();
+            new SyncDataManager().MarkForSync("Call", mine.EntryID, 1);
 
             Sync("Calls", () => addin.callSyncInProgress);
+
+            Assert.Equal(CrmFind("Calls", "calls.name = 'Outlook call " + tag + "'", "id").id, new SyncDataManager().GetSugarID("Call", mine.EntryID));
+            Assert.True(new SyncDataManager().IsCall(mine.EntryID));
 
             AppointmentItem fromCrm = Find<AppointmentItem>(OlDefaultFolders.olFolderCalendar, "[Subject] = 'CRM call " + tag + "'");
             Assert.Equal(new DateTime(2026, 5, 6, 10, 0, 0, DateTimeKind.Utc).ToLocalTime(), fromCrm.Start);
@@ -232,9 +240,11 @@ namespace OutlookAddIn.Tests
             Assert.True(string.CompareOrdinal(settings.calls_last_sync, before) > 0);
 
             NextSecond();
+            fromCrm.Start = new DateTime(2026, 5, 6, 11, 0, 0, DateTimeKind.Utc).ToLocalTime();
             fromCrm.Duration = 60;
             fromCrm.Save();
             Sync("Calls", () => addin.callSyncInProgress);
+            Assert.Equal("2026-05-06 11:00:00", Crm("Calls", call, "date_start"));
             Assert.Equal("1", Crm("Calls", call, "duration_hours"));
             Assert.Equal("0", Crm("Calls", call, "duration_minutes"));
 
