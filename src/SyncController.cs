@@ -531,13 +531,13 @@ namespace OutlookAddIn
 
                             if (result.result_count > 0)
                             {
-                                // Every matching server record overwrites the stored ID and adds
-                                // the Outlook ID to the update list again. The result is ordered
-                                // date_modified DESC, so the last ID written is the oldest match.
+                                // The result is ordered date_modified DESC, so the contact is linked
+                                // to the newest match and queued once.
                                 foreach (SugarCRM.entry_value entry in result.entry_list)
                                 {
                                     syncData.SetSugarID("Contact", outlookItem.EntryID, this.SugarHelper.GetValueByKey(entry, "id"));
                                     itemsToSugarOutlookID.Add(outlookItem.EntryID);
+                                    break;
                                 }
                             }
                             else
@@ -1101,9 +1101,12 @@ namespace OutlookAddIn
             catch (Exception ex)
             {
                 Globals.OSOP.Log("Failed to create outlook contact:  " + sugarEntry.id + " Error:" + ex.Message, "FATAL");
+                // The sync's pass then ends without advancing the last-sync time, so the record is
+                // tried again on the next run.
+                throw;
             }
 
-            // The wrapper is released even when creation failed, after which the item cannot be
+            // The wrapper is released once the contact is created, after which the item cannot be
             // used again.
             if (Marshal.IsComObject(newOutlookContact)) System.Runtime.InteropServices.Marshal.ReleaseComObject(newOutlookContact);
             GC.Collect();
@@ -1691,6 +1694,7 @@ namespace OutlookAddIn
                                 {
                                     syncData.SetSugarID("Task", outlookItem.EntryID, this.SugarHelper.GetValueByKey(entry, "id"));
                                     itemsToSugarOutlookID.Add(outlookItem.EntryID);
+                                    break;
                                 }
                             }
                             else
@@ -1956,6 +1960,7 @@ namespace OutlookAddIn
                                 {
                                     syncData.SetSugarID("Appointment", outlookItem.EntryID, this.SugarHelper.GetValueByKey(entry, "id"));
                                     itemsToSugarOutlookID.Add(outlookItem.EntryID);
+                                    break;
                                 }
                             }
                             else
@@ -2217,6 +2222,7 @@ namespace OutlookAddIn
                                     {
                                         syncData.SetSugarID("Call", outlookItem.EntryID, this.SugarHelper.GetValueByKey(entry, "id"));
                                         itemsToSugarOutlookID.Add(outlookItem.EntryID);
+                                        break;
                                     }
                                 }
                                 else
