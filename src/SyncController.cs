@@ -1101,12 +1101,9 @@ namespace OutlookAddIn
             catch (Exception ex)
             {
                 Globals.OSOP.Log("Failed to create outlook contact:  " + sugarEntry.id + " Error:" + ex.Message, "FATAL");
-                // The sync's pass then ends without advancing the last-sync time, so the record is
-                // tried again on the next run.
-                throw;
             }
 
-            // The wrapper is released once the contact is created, after which the item cannot be
+            // The wrapper is released even when creation failed, after which the item cannot be
             // used again.
             if (Marshal.IsComObject(newOutlookContact)) System.Runtime.InteropServices.Marshal.ReleaseComObject(newOutlookContact);
             GC.Collect();
