@@ -279,9 +279,10 @@ namespace OutlookAddIn
             sh.PROXY_PASSWORD = textBoxProxyPassword.Text;
             sh.PROXY_USER = this.textBoxProxyUser.Text;
             sh.PROXY_SERVER = textBoxProxyServer.Text;
-            // Convert.ToInt32 throws on an empty or non-numeric port, even when no proxy is used,
-            // and this handler has no catch.
-            sh.PROXY_PORT = Convert.ToInt32(textBoxProxyPort.Text);
+            // An empty or non-numeric port keeps the saved one.
+            int proxy_port;
+            if (!int.TryParse(textBoxProxyPort.Text, out proxy_port)) { proxy_port = settings.proxy_port; }
+            sh.PROXY_PORT = proxy_port;
             sh.PROXY_BYPASS_LOCAL = checkBoxBypassLocal.Checked;
             sh.HTTP_AUTH_USER = textBoxHTTPUser.Text;
             sh.HTTP_AUTH_PASSWORD = textBoxHTTPPassword.Text;
@@ -320,7 +321,7 @@ namespace OutlookAddIn
             settings.license_key = textBoxLicenseKey.Text;
             settings.proxy_server = textBoxProxyServer.Text;
             settings.proxy_user = textBoxProxyUser.Text;
-            settings.proxy_port = Convert.ToInt32(textBoxProxyPort.Text);
+            settings.proxy_port = proxy_port;
             settings.proxy_password = textBoxProxyPassword.Text;
             settings.proxy_bypass_local = checkBoxBypassLocal.Checked;
             settings.use_proxy_server = checkBoxUseProxy.Checked;
@@ -397,7 +398,9 @@ namespace OutlookAddIn
             //sync_max_records  
             if (textBoxSyncMaxRecords.Text != string.Empty)
             {
-                settings.sync_max_records = Convert.ToInt32(textBoxSyncMaxRecords.Text);
+                // A non-numeric entry keeps the saved number.
+                int sync_max_records;
+                if (int.TryParse(textBoxSyncMaxRecords.Text, out sync_max_records)) { settings.sync_max_records = sync_max_records; }
             }
             else
             {
@@ -431,9 +434,10 @@ namespace OutlookAddIn
             //archiving
             settings.display_archiving_status = checkBoxDispArchiveStatus.Checked;
             settings.check_on_startup = checkBoxCheckOnStartUp.Checked;
-            // textBoxMaxSearchResults_TextChanged clears non-numeric input, but an empty box still
-            // makes Convert.ToInt32 throw here.
-            settings.max_search_results = Convert.ToInt32(textBoxMaxSearchResults.Text);
+            // textBoxMaxSearchResults_TextChanged clears non-numeric input; an empty box keeps the
+            // saved number.
+            int max_search_results;
+            if (int.TryParse(textBoxMaxSearchResults.Text, out max_search_results)) { settings.max_search_results = max_search_results; }
             settings.show_confirmation = checkBoxShowConfirmations.Checked;
 
             //reload language if this option changed
@@ -443,14 +447,16 @@ namespace OutlookAddIn
             try
             {
                 // The combo box is editable. If no item is selected, SelectedItem is null and the
-                // typed text is used instead. If both are empty, the previous interval is kept.
+                // typed text is used instead. If the text is empty or not a number, the previous
+                // interval is kept.
                 settings.auto_sync_interval = Convert.ToInt32(comboBoxSyncInterval.SelectedItem.ToString());
             }
             catch (Exception ex)
             {
-                if (comboBoxSyncInterval.Text != String.Empty && comboBoxSyncInterval.Text != null)
+                int auto_sync_interval;
+                if (comboBoxSyncInterval.Text != String.Empty && comboBoxSyncInterval.Text != null && int.TryParse(comboBoxSyncInterval.Text, out auto_sync_interval))
                 {
-                    settings.auto_sync_interval = Convert.ToInt32(comboBoxSyncInterval.Text);
+                    settings.auto_sync_interval = auto_sync_interval;
                 }
             }
             settings.auto_sync_tasks = checkBoxAutoSyncTasks.Checked;
@@ -549,8 +555,10 @@ namespace OutlookAddIn
                 sh.PROXY_PASSWORD = textBoxProxyPassword.Text;
                 sh.PROXY_USER = this.textBoxProxyUser.Text;
                 sh.PROXY_SERVER = textBoxProxyServer.Text;
-                // A bad port throws inside the try, which gets logged as FATAL and returns false.
-                sh.PROXY_PORT = Convert.ToInt32(textBoxProxyPort.Text);
+                // An empty or non-numeric port keeps the saved one, as Save does.
+                int proxy_port;
+                if (!int.TryParse(textBoxProxyPort.Text, out proxy_port)) { proxy_port = settings.proxy_port; }
+                sh.PROXY_PORT = proxy_port;
                 sh.PROXY_BYPASS_LOCAL = checkBoxBypassLocal.Checked;
                 sh.USE_PROXY = checkBoxUseProxy.Checked;
                 sh.USE_HTTP_AUTH = checkBoxHTTPAuth.Checked;
@@ -675,7 +683,9 @@ namespace OutlookAddIn
             sh.PROXY_PASSWORD = textBoxProxyPassword.Text;
             sh.PROXY_USER = this.textBoxProxyUser.Text;
             sh.PROXY_SERVER = textBoxProxyServer.Text;
-            sh.PROXY_PORT = Convert.ToInt32(textBoxProxyPort.Text);
+            int proxy_port;
+            if (!int.TryParse(textBoxProxyPort.Text, out proxy_port)) { proxy_port = settings.proxy_port; }
+            sh.PROXY_PORT = proxy_port;
             sh.PROXY_BYPASS_LOCAL = checkBoxBypassLocal.Checked;
             sh.HTTP_AUTH_PASSWORD = textBoxHTTPPassword.Text;
             sh.HTTP_AUTH_USER = textBoxHTTPUser.Text;
@@ -1125,9 +1135,8 @@ namespace OutlookAddIn
         private void textBoxMaxSearchResults_TextChanged(object sender, EventArgs e)
         {
             int result;
-            // Any non-numeric entry is cleared right away, which keeps the Convert.ToInt32 in
-            // button_save_Click from throwing. An empty box is allowed here but still throws
-            // there.
+            // Any non-numeric entry is cleared right away. An empty box is allowed here;
+            // button_save_Click then keeps the saved number.
             if((textBoxMaxSearchResults.Text != string.Empty) && !int.TryParse(textBoxMaxSearchResults.Text,out result))
             {
                 textBoxMaxSearchResults.Text = "";

@@ -206,6 +206,14 @@ namespace OutlookAddIn.Tests
             }
         }
 
+        [Fact]
+        public void TestLogsInWithAnEmptyProxyPortWhenNoProxyIsUsed()
+        {
+            SettingsForm form = Open();
+            Set(form, "textBoxProxyPort", "");
+            Assert.Equal("Sucessfully Loged In: You have successfully logged in.", Click(form, "button_test_Click"));
+        }
+
         /// <summary>
         /// Waits until the file the feed names has arrived at the path, whole, and for the box that
         /// opening it shows under Mono (bounded: where opening works there is none).

@@ -128,6 +128,26 @@ namespace OutlookAddIn.Tests
         }
 
         [Fact]
+        public void SaveKeepsTheSavedNumbersForEmptyOrNonNumericBoxes()
+        {
+            int[] saved = { settings.max_search_results, settings.proxy_port, settings.sync_max_records, settings.auto_sync_interval };
+            addin.licenseMan.PRO_UNLOCKED = true;
+            SettingsForm form = Open();
+            TestAddin.Ui(() =>
+            {
+                C<TextBox>(form, "textBoxMaxSearchResults").Text = "";
+                C<TextBox>(form, "textBoxProxyPort").Text = "";
+                C<TextBox>(form, "textBoxSyncMaxRecords").Text = "forty";
+                C<ComboBox>(form, "comboBoxSyncInterval").SelectedItem = null;
+                C<ComboBox>(form, "comboBoxSyncInterval").Text = "often";
+            });
+            TestAddin.Click(form, "button_save_Click");
+            Dialogs.Take();
+            var reread = new Properties.Settings();
+            Assert.Equal(saved, new[] { reread.max_search_results, reread.proxy_port, reread.sync_max_records, reread.auto_sync_interval });
+        }
+
+        [Fact]
         public void LanguageFilesAreListedAndTranslateLabels()
         {
             string dir = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid());
