@@ -411,6 +411,10 @@ namespace OutlookAddIn
             if (comboBoxLangPicker.SelectedItem == null)
             {                
                 Globals.OSOP.ShowMessage("Please select a language", "Select a language", "ok");
+                // Nothing is saved, so the settings in memory go back to the saved ones and, as at
+                // start, to the shipped language folder when none is saved.
+                settings.Reload();
+                if (settings.language_dir == string.Empty) { settings.language_dir = Path.Combine(UpdateManager.AssemblyDirectory, "lang"); }
                 return;
             }
             string selected_language = comboBoxLangPicker.SelectedItem.ToString();
@@ -473,7 +477,8 @@ namespace OutlookAddIn
             settings.relate_to_parent_account = checkBoxRelateToAccount.Checked;
 
             // When the login failed, the settings are written only if the user confirms. The
-            // plugin is then unloaded and left unloaded, and no backup is made.
+            // plugin is then unloaded and left unloaded, and no backup is made. Otherwise the
+            // settings in memory go back to the saved ones, as when no language is selected.
             if (!connection_ok)
             {
                 Globals.OSOP.ShowMessage("Could not authenticate" + "\n" +
@@ -488,6 +493,11 @@ namespace OutlookAddIn
                     settings.Reload();
                     this.Close();
                     Globals.OSOP.UnloadPlugin();
+                }
+                else
+                {
+                    settings.Reload();
+                    if (settings.language_dir == string.Empty) { settings.language_dir = Path.Combine(UpdateManager.AssemblyDirectory, "lang"); }
                 }
             }
             else

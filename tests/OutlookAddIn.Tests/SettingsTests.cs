@@ -148,6 +148,23 @@ namespace OutlookAddIn.Tests
         }
 
         [Fact]
+        public void ASaveThatIsNotConfirmedLeavesTheSettingsInMemoryAsSaved()
+        {
+            SettingsForm form = Open();
+            // the login fails and the question is answered No
+            TestAddin.Ui(() => C<TextBox>(form, "text_password").Text = "wrong");
+            TestAddin.Click(form, "button_save_Click");
+            Assert.Contains(Dialogs.Take(), d => d.StartsWith("Sybenex SugarCRM AddIn: Cannot connect"));
+            Assert.Equal("demo", settings.password);
+            // no language is selected
+            TestAddin.Ui(() => C<ComboBox>(form, "comboBoxLangPicker").SelectedItem = null);
+            TestAddin.Click(form, "button_save_Click");
+            Assert.Equal(new[] { "Select a language: Please select a language" }, Dialogs.Take());
+            Assert.Equal("demo", settings.password);
+            Assert.NotEqual("", settings.language_dir);
+        }
+
+        [Fact]
         public void LanguageFilesAreListedAndTranslateLabels()
         {
             string dir = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid());
