@@ -589,7 +589,7 @@ namespace OutlookAddIn
                     if (sh.Error.Contains("400") && ! final)
                     {
                         //do a test with legacy mode
-                        testSettings(true);
+                        return testSettings(true);
                     }
                     else
                     {
