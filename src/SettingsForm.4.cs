@@ -221,18 +221,18 @@ namespace OutlookAddIn
             {
                 ServicePointManager.Expect100Continue = this.checkBoxExpect100.Checked;
                 ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(ValidateRemoteCertificate);
-                Uri uri = new Uri(this.text_host.Text);
-                HttpWebRequest request = WebRequest.Create(uri) as HttpWebRequest;
-                request.Method = "GET";
-                request.Timeout = 10000;    //10 seconds
-
-                CredentialCache myCred = new CredentialCache();
-                myCred.Add(uri, "Basic", new NetworkCredential(textBoxHTTPUser.Text, textBoxHTTPPassword.Text));
-                request.Credentials = myCred;
-                request.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(new ASCIIEncoding().GetBytes(textBoxHTTPUser.Text + ":" + textBoxHTTPPassword.Text)));
-
                 try
                 {
+                    Uri uri = new Uri(this.text_host.Text);
+                    HttpWebRequest request = WebRequest.Create(uri) as HttpWebRequest;
+                    request.Method = "GET";
+                    request.Timeout = 10000;    //10 seconds
+
+                    CredentialCache myCred = new CredentialCache();
+                    myCred.Add(uri, "Basic", new NetworkCredential(textBoxHTTPUser.Text, textBoxHTTPPassword.Text));
+                    request.Credentials = myCred;
+                    request.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(new ASCIIEncoding().GetBytes(textBoxHTTPUser.Text + ":" + textBoxHTTPPassword.Text)));
+
                     HttpWebResponse response2 = request.GetResponse() as HttpWebResponse;
                     string statusCode = response2.StatusCode.ToString();
                     response2.Close();
@@ -260,6 +260,15 @@ namespace OutlookAddIn
                     {
                         Globals.OSOP.Log("Error testing Basic Auth settings:" + e2.Message + ex.Status, "FATAL");
                     }
+                }
+                catch (Exception ex)
+                {
+                    // a host that is not an http(s) address
+                    Globals.OSOP.ShowMessage("Unable to authenticate with the settings provided. " + ex.Message, "Error", "error");
+                }
+                finally
+                {
+                    ServicePointManager.ServerCertificateValidationCallback -= new RemoteCertificateValidationCallback(ValidateRemoteCertificate);
                 }
             }
             else

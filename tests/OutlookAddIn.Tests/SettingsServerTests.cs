@@ -207,6 +207,15 @@ namespace OutlookAddIn.Tests
         }
 
         [Fact]
+        public void HttpAuthTestReportsAHostThatIsNotAnAddress()
+        {
+            SettingsForm form = Open();
+            Set(form, "text_host", "crm.example.com");
+            Set(form, "checkBoxHTTPAuth", true);
+            Assert.StartsWith("Error: Unable to authenticate with the settings provided.", Click(form, "buttonTestHTTPAuth_Click"));
+        }
+
+        [Fact]
         public void TestLogsInWithAnEmptyProxyPortWhenNoProxyIsUsed()
         {
             SettingsForm form = Open();
