@@ -91,7 +91,7 @@ namespace OutlookAddIn
             this.textBoxAccountName.Name = "textBoxAccountName";
             this.textBoxAccountName.Size = new System.Drawing.Size(133, 21);
             this.textBoxAccountName.TabIndex = 7;
-            this.textBoxAccountName.Tag = "account_id";
+            this.textBoxAccountName.Tag = "";
             this.textBoxAccountName.TextChanged += new System.EventHandler(this.textBoxAccountName_TextChanged);
             // 
             // buttonSelectAccount

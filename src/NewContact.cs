@@ -168,22 +168,29 @@ namespace OutlookAddIn
 
         private void getAccounts()
         {
-            if (this.textBoxAccountName.Text.Length <= 2 && this.textBoxAccountName.Text.Length > 0)
+            // runs on a worker thread: the box is read on the UI thread
+            string text = (string)this.Invoke((Func<string>)delegate() { return this.textBoxAccountName.Text; });
+            if (text.Length <= 2 && text.Length > 0)
             {
                 this.Invoke((MethodInvoker)delegate()
                 {
                     this.Cursor = Cursors.WaitCursor;
                 });
-                System.Collections.Hashtable accounts = Globals.OSOP.helper.FindAccounts(this.textBoxAccountName.Text);
+                System.Collections.Hashtable accounts = Globals.OSOP.helper.FindAccounts(text);
                 foreach (System.Collections.DictionaryEntry account in accounts)
                 {
-                    if (!Globals.OSOP.accountEntrys.Contains(account.Value) && (string)account.Value != string.Empty)
+                    // Lookups of other keystrokes run at the same time. The UI thread may wait for
+                    // this lock (the table's Add takes it), so the list is added to without waiting.
+                    lock (Globals.OSOP.accountEntrys.SyncRoot)
                     {
-                        Globals.OSOP.accountEntrys.Add(account.Value, account.Key);
-                        this.Invoke((MethodInvoker)delegate()
+                        if (!Globals.OSOP.accountEntrys.Contains(account.Value) && (string)account.Value != string.Empty)
                         {
-                            Globals.OSOP.accounts.Add((string)account.Value);
-                        });
+                            Globals.OSOP.accountEntrys.Add(account.Value, account.Key);
+                            this.BeginInvoke((MethodInvoker)delegate()
+                            {
+                                Globals.OSOP.accounts.Add((string)account.Value);
+                            });
+                        }
                     }
                 }
                 this.Invoke((MethodInvoker)delegate()

@@ -193,6 +193,38 @@ namespace OutlookAddIn.Tests
         }
 
         [Fact]
+        public void CreateContactRelatesTheAccountFoundByItsFirstLettersAndNoneForAnEmptyBox()
+        {
+            string accountId = Crm("Accounts", "name", name + " Ltd");
+            for (int i = 0; i < 20; i++) Crm("Accounts", "name", name + " Branch " + i);
+            addin.Application.ActiveExplorer().AddToSelection(Mail(name + " hello", name + "@example.com"));
+            MethodInfo lookup = typeof(NewContact).GetMethod("getAccounts", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (string account in new[] { name + " Ltd", "" })
+            {
+                Command("Create Contact");
+                NewContact form = TestAddin.OpenForm<NewContact>();
+                Enter(form, "textBoxLastName", name + account.Length);
+                if (account != "")
+                {
+                    // each key stroke looks the first letters up on a thread of its own
+                    Enter(form, "textBoxAccountName", name.Substring(0, 2));
+                    var errors = new List<System.Exception>();
+                    var threads = Enumerable.Range(0, 4).Select(i => new System.Threading.Thread(() =>
+                    {
+                        try { lookup.Invoke(form, null); } catch (TargetInvocationException ex) { lock (errors) errors.Add(ex.InnerException); }
+                    })).ToList();
+                    threads.ForEach(t => t.Start());
+                    threads.ForEach(t => t.Join());
+                    Assert.Empty(errors);
+                    Enter(form, "textBoxAccountName", account);
+                }
+                TestAddin.Click(form, "buttonCreate_Click");
+                Dialogs.Take();
+                Assert.Single(CrmIds("Contacts", "contacts.last_name = '" + name + account.Length + "' AND contacts.account_id = '" + (account == "" ? "" : accountId) + "'"));
+            }
+        }
+
+        [Fact]
         public void CreateAccountFromAMailRefusingAnEmptyName()
         {
             addin.Application.ActiveExplorer().AddToSelection(Mail(name + " hello", name + "@example.com"));
