@@ -51,7 +51,8 @@ namespace OutlookAddIn.Tests
         void Sync(string command, Func<bool> inProgress)
         {
             TestAddin.Ui(() => ((CommandBarButton)MenuCommand(addin.Application.ActiveExplorer().CommandBars.ActiveMenuBar.Controls, "SugarCRM", "Sync", command)).Execute());
-            Assert.True(TestAddin.WaitFor(() => !inProgress()), command + " still in progress");
+            // a first sync of a module walks the Outlook folder once per changed CRM record: up to two minutes
+            Assert.True(TestAddin.WaitFor(() => !inProgress(), 120000), command + " still in progress");
             Assert.DoesNotContain(Dialogs.Take(), d => d.Contains("error with the sync process"));
         }
 
