@@ -279,9 +279,7 @@ namespace OutlookAddIn
             sh.PROXY_PASSWORD = textBoxProxyPassword.Text;
             sh.PROXY_USER = this.textBoxProxyUser.Text;
             sh.PROXY_SERVER = textBoxProxyServer.Text;
-            // An empty or non-numeric port keeps the saved one.
-            int proxy_port;
-            if (!int.TryParse(textBoxProxyPort.Text, out proxy_port)) { proxy_port = settings.proxy_port; }
+            int proxy_port = ProxyPort();
             sh.PROXY_PORT = proxy_port;
             sh.PROXY_BYPASS_LOCAL = checkBoxBypassLocal.Checked;
             sh.HTTP_AUTH_USER = textBoxHTTPUser.Text;
@@ -411,10 +409,8 @@ namespace OutlookAddIn
             if (comboBoxLangPicker.SelectedItem == null)
             {                
                 Globals.OSOP.ShowMessage("Please select a language", "Select a language", "ok");
-                // Nothing is saved, so the settings in memory go back to the saved ones and, as at
-                // start, to the shipped language folder when none is saved.
-                settings.Reload();
-                if (settings.language_dir == string.Empty) { settings.language_dir = Path.Combine(UpdateManager.AssemblyDirectory, "lang"); }
+                // Nothing is saved, so the settings in memory go back to the saved ones.
+                ReloadSettings();
                 return;
             }
             string selected_language = comboBoxLangPicker.SelectedItem.ToString();
@@ -496,8 +492,7 @@ namespace OutlookAddIn
                 }
                 else
                 {
-                    settings.Reload();
-                    if (settings.language_dir == string.Empty) { settings.language_dir = Path.Combine(UpdateManager.AssemblyDirectory, "lang"); }
+                    ReloadSettings();
                 }
             }
             else
@@ -565,10 +560,7 @@ namespace OutlookAddIn
                 sh.PROXY_PASSWORD = textBoxProxyPassword.Text;
                 sh.PROXY_USER = this.textBoxProxyUser.Text;
                 sh.PROXY_SERVER = textBoxProxyServer.Text;
-                // An empty or non-numeric port keeps the saved one, as Save does.
-                int proxy_port;
-                if (!int.TryParse(textBoxProxyPort.Text, out proxy_port)) { proxy_port = settings.proxy_port; }
-                sh.PROXY_PORT = proxy_port;
+                sh.PROXY_PORT = ProxyPort();
                 sh.PROXY_BYPASS_LOCAL = checkBoxBypassLocal.Checked;
                 sh.USE_PROXY = checkBoxUseProxy.Checked;
                 sh.USE_HTTP_AUTH = checkBoxHTTPAuth.Checked;
@@ -693,9 +685,7 @@ namespace OutlookAddIn
             sh.PROXY_PASSWORD = textBoxProxyPassword.Text;
             sh.PROXY_USER = this.textBoxProxyUser.Text;
             sh.PROXY_SERVER = textBoxProxyServer.Text;
-            int proxy_port;
-            if (!int.TryParse(textBoxProxyPort.Text, out proxy_port)) { proxy_port = settings.proxy_port; }
-            sh.PROXY_PORT = proxy_port;
+            sh.PROXY_PORT = ProxyPort();
             sh.PROXY_BYPASS_LOCAL = checkBoxBypassLocal.Checked;
             sh.HTTP_AUTH_PASSWORD = textBoxHTTPPassword.Text;
             sh.HTTP_AUTH_USER = textBoxHTTPUser.Text;
@@ -1140,6 +1130,25 @@ namespace OutlookAddIn
         private void buttonBuyProfessional_Click(object sender, EventArgs e)
         {
             var p = Process.Start("http://vendor.example/products/sugarcrm-extensions/sugarcrm-microsoft-outlook-plugin");
+        }
+
+        /// <summary>
+        /// The proxy port box's number; an empty or non-numeric entry keeps the saved port.
+        /// </summary>
+        private int ProxyPort()
+        {
+            int proxy_port;
+            return int.TryParse(textBoxProxyPort.Text, out proxy_port) ? proxy_port : settings.proxy_port;
+        }
+
+        /// <summary>
+        /// Puts the settings in memory back to the saved ones and, as at start, to the shipped
+        /// language folder when none is saved.
+        /// </summary>
+        private void ReloadSettings()
+        {
+            settings.Reload();
+            if (settings.language_dir == string.Empty) { settings.language_dir = Path.Combine(UpdateManager.AssemblyDirectory, "lang"); }
         }
 
         private void textBoxMaxSearchResults_TextChanged(object sender, EventArgs e)
