@@ -217,20 +217,19 @@ namespace OutlookAddIn
         private Microsoft.Office.Interop.Outlook.Application olApp;
         private NameSpace olNS;
         /// <summary>
-        /// This container is the only collection this class disposes explicitly. It stays null
-        /// unless something assigns it, which is why Dispose checks it first.
+        /// This container is the only collection this class disposes explicitly. InitializeComponent
+        /// creates it; Dispose checks it for null as designer code does.
         /// </summary>
         private System.ComponentModel.IContainer components;
         /// <summary>
-        /// These public string fields start as null, the default for reference fields, until other
-        /// code assigns them. Anything reading them must handle null.
+        /// These public string fields stay null: nothing sets or reads them, and UpdateManager keeps
+        /// its own fields of these names.
         /// </summary>
         public string UpdateDownloadURL;
         public string latestVersion;
         public string downloadPath;
         /// <summary>
-        /// This is referenced only as a field here. Dispose does not dispose it, so whoever creates
-        /// it decides its lifetime.
+        /// LoadSettings creates a new one on each load. Dispose does not dispose it.
         /// </summary>
         private UpdateManager updateManager;
 

@@ -233,9 +233,9 @@ namespace OutlookAddIn
                     request.Credentials = myCred;
                     request.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(new ASCIIEncoding().GetBytes(textBoxHTTPUser.Text + ":" + textBoxHTTPPassword.Text)));
 
-                    HttpWebResponse response2 = request.GetResponse() as HttpWebResponse;
-                    string statusCode = response2.StatusCode.ToString();
-                    response2.Close();
+                    HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+                    string statusCode = response.StatusCode.ToString();
+                    response.Close();
                     Globals.OSOP.ShowMessage("Server responded with status code: " + statusCode,"Test","ok");
                 }
                 catch (WebException ex)

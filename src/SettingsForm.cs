@@ -20,7 +20,7 @@ namespace OutlookAddIn
         OutlookAddIn.Properties.Settings settings = Globals.OSOP.settings;
 
         /// <summary>
-        /// Sets the extension version based on the assembly version of the extension
+        /// Gets the major number of the extension's assembly version
         /// </summary>
         public string AssemblyVersion
         {
@@ -152,24 +152,24 @@ namespace OutlookAddIn
             if (settings.contactsFolderId != string.Empty)
             {
                 String[] folderSegments = settings.contactsFolderId.Split(new char[] { '|' });
-                MAPIFolder arFolder = olNS.GetFolderFromID(folderSegments[0], folderSegments[1]);
-                textBoxContactsFolder.Text = arFolder.FolderPath;
+                MAPIFolder contactsFolder = olNS.GetFolderFromID(folderSegments[0], folderSegments[1]);
+                textBoxContactsFolder.Text = contactsFolder.FolderPath;
                 textBoxContactsFolder.Tag = settings.contactsFolderId;
             }
 
             if (settings.tasksFolderId != string.Empty)
             {
                 String[] folderSegments = settings.tasksFolderId.Split(new char[] { '|' });
-                MAPIFolder arFolder = olNS.GetFolderFromID(folderSegments[0], folderSegments[1]);
-                textBoxTasksFolder.Text = arFolder.FolderPath;
+                MAPIFolder tasksFolder = olNS.GetFolderFromID(folderSegments[0], folderSegments[1]);
+                textBoxTasksFolder.Text = tasksFolder.FolderPath;
                 textBoxTasksFolder.Tag = settings.tasksFolderId;
             }
 
             if (settings.appointmentsFolderId != string.Empty)
             {
                 String[] folderSegments = settings.appointmentsFolderId.Split(new char[] { '|' });
-                MAPIFolder arFolder = olNS.GetFolderFromID(folderSegments[0], folderSegments[1]);
-                textBoxAppointmentsFolder.Text = arFolder.FolderPath;
+                MAPIFolder appointmentsFolder = olNS.GetFolderFromID(folderSegments[0], folderSegments[1]);
+                textBoxAppointmentsFolder.Text = appointmentsFolder.FolderPath;
                 textBoxAppointmentsFolder.Tag = settings.appointmentsFolderId;
             }
 
@@ -638,7 +638,7 @@ namespace OutlookAddIn
         }
 
         /// <summary>
-        /// Handles a click event to the tab control
+        /// Handles a change of the selected tab
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
