@@ -73,7 +73,7 @@ namespace OutlookAddIn
             if (SYNC_TYPE != "MARK")
             {
                 SugarHelper = Globals.OSOP.helper;
-                this.olNS = (NameSpace)olApp.GetNamespace("MAPI");
+                this.olNS = olApp.GetNamespace("MAPI");
 
                 // If authentication fails, SYNC_TYPE stays null, so BeginSynchronisation matches
                 // no case and does nothing.
@@ -486,9 +486,9 @@ namespace OutlookAddIn
             string sugarModuleTable = sugarModule.ToLower();
 
             List<string> itemsConflicted = new List<string>();
-            List<string> itemsToSugar = new List<string>();
-            List<string> itemsToOutlookSugarID = new List<string>();
             List<string> itemsToOutlook = new List<string>();
+            List<string> itemsToOutlookSugarID = new List<string>();
+            List<string> itemsToSugar = new List<string>();
             List<string> itemsToSugarOutlookID = new List<string>();
             List<string> modifiedOutlookItems = new List<string>();
 
@@ -543,9 +543,8 @@ namespace OutlookAddIn
                             else
                             {
                                 // No server record matches, so the contact is queued for creation
-                                // on the server. Despite its name, itemsToOutlook holds Outlook
-                                // entry IDs.
-                                itemsToOutlook.Add(outlookItem.EntryID);
+                                // on the server.
+                                itemsToSugar.Add(outlookItem.EntryID);
                             }
                         }
                         else
@@ -605,8 +604,8 @@ namespace OutlookAddIn
 
                             Globals.OSOP.Log("Adding conflict because record has been modified in both systems after the last sync date", "DEBUG");
                             itemsConflicted.Add(item.Id);
-                            itemsToSugar.Remove(item.Id);
-                            itemsToOutlook.Remove(OutlookID);
+                            itemsToOutlook.Remove(item.Id);
+                            itemsToSugar.Remove(OutlookID);
                             itemsToOutlookSugarID.Remove(item.Id);
                             itemsToSugarOutlookID.Remove(OutlookID);
 
@@ -642,11 +641,10 @@ namespace OutlookAddIn
                             }
 
                             // No Outlook item carries this server ID. The record is queued for
-                            // creation in Outlook: despite its name, itemsToSugar holds server IDs
-                            // that need new Outlook items.
+                            // creation in Outlook.
                             if (!match)
                             {
-                                itemsToSugar.Add(item.Id);
+                                itemsToOutlook.Add(item.Id);
                             }
                             #endregion
                         }
@@ -661,31 +659,31 @@ namespace OutlookAddIn
                 string[] SugarItemsFields = this.GetSugarFields(sugarModule);
                 string SugarModuleOrderBy = sugarModuleTable + ".date_modified DESC";
 
-                Globals.OSOP.Log("Number of items to create in Outlook: " + itemsToSugar.Count, "DEBUG");
+                Globals.OSOP.Log("Number of items to create in Outlook: " + itemsToOutlook.Count, "DEBUG");
                 Globals.OSOP.Log("Number of items to update in Outlook: " + itemsToOutlookSugarID.Count, "DEBUG");
-                Globals.OSOP.Log("Number of items to create in SugarCRM: " + itemsToOutlook.Count, "DEBUG");
+                Globals.OSOP.Log("Number of items to create in SugarCRM: " + itemsToSugar.Count, "DEBUG");
                 Globals.OSOP.Log("Number of items to update in SugarCRM: " + itemsToSugarOutlookID.Count, "DEBUG");
 
                 #region Creating SugarCRM Records in Outlook
                 // The IDs are quoted, escaped and joined into an IN list, for example "'a','b'".
-                if (itemsToSugar.Count > 0)
+                if (itemsToOutlook.Count > 0)
                 {
                     int j = 0;
 
                     #region IN Clause
-                    string strItemsToSugar = string.Empty;
-                    foreach (string item in itemsToSugar)
+                    string strItemsToOutlook = string.Empty;
+                    foreach (string item in itemsToOutlook)
                     {
-                        strItemsToSugar = strItemsToSugar + "'" + MySqlEscape(item) + "',";
+                        strItemsToOutlook = strItemsToOutlook + "'" + MySqlEscape(item) + "',";
                     }
-                    strItemsToSugar = strItemsToSugar.TrimEnd(',');
+                    strItemsToOutlook = strItemsToOutlook.TrimEnd(',');
                     #endregion
 
-                    string sugarSearchWhere = sugarModuleTable + ".id IN (" + strItemsToSugar + ")";
+                    string sugarSearchWhere = sugarModuleTable + ".id IN (" + strItemsToOutlook + ")";
 
                     // The limit is set to the number of IDs requested, so all queued records come
                     // back in one call.
-                    SugarCRM.get_entry_list_result SugarItemsResult = this.SugarHelper.GetEntryList(sugarModule, sugarSearchWhere, itemsToSugar.Count, SugarModuleOrderBy, 0, false, SugarItemsFields);
+                    SugarCRM.get_entry_list_result SugarItemsResult = this.SugarHelper.GetEntryList(sugarModule, sugarSearchWhere, itemsToOutlook.Count, SugarModuleOrderBy, 0, false, SugarItemsFields);
 
                     InvokeConfigureProgressBar(SugarItemsResult.result_count, "Creating SugarCRM " + sugarModule + " in Outlook");
                     foreach (SugarCRM.entry_value entry in SugarItemsResult.entry_list)
@@ -730,11 +728,11 @@ namespace OutlookAddIn
                 #region Creating Outlook Contact in SugarCRM
                 // Each Outlook item is created on the server and its wrapper released before the
                 // next one.
-                if (itemsToOutlook.Count > 0)
+                if (itemsToSugar.Count > 0)
                 {
                     int j = 0;
-                    InvokeConfigureProgressBar(itemsToOutlook.Count, "Creating Outlook " + sugarModule + " in SugarCRM");
-                    foreach (string outlookItem in itemsToOutlook)
+                    InvokeConfigureProgressBar(itemsToSugar.Count, "Creating Outlook " + sugarModule + " in SugarCRM");
+                    foreach (string outlookItem in itemsToSugar)
                     {
                         ContactItem outlookContact = (ContactItem)Globals.OSOP.Application.Session.GetItemFromID(outlookItem, Type.Missing);
                         this.CreateSugarCRMContact(outlookContact);
@@ -1650,9 +1648,9 @@ namespace OutlookAddIn
             string sugarModuleTable = sugarModule.ToLower();
 
             List<string> itemsConflicted = new List<string>();
-            List<string> itemsToSugar = new List<string>();
-            List<string> itemsToOutlookSugarID = new List<string>();
             List<string> itemsToOutlook = new List<string>();
+            List<string> itemsToOutlookSugarID = new List<string>();
+            List<string> itemsToSugar = new List<string>();
             List<string> itemsToSugarOutlookID = new List<string>();
             List<string> modifiedOutlookItems = new List<string>();
 
@@ -1696,7 +1694,7 @@ namespace OutlookAddIn
                             }
                             else
                             {
-                                itemsToOutlook.Add(outlookItem.EntryID);
+                                itemsToSugar.Add(outlookItem.EntryID);
                             }
                         }
                         else
@@ -1742,8 +1740,8 @@ namespace OutlookAddIn
 
                             Globals.OSOP.Log("Adding conflict because Task has been modified in both systems after the last sync date:" + this.GetUTCDateTime(DateTime.Parse(Settings.tasks_last_sync)), "DEBUG");
                             itemsConflicted.Add(item.Id);
-                            itemsToSugar.Remove(item.Id);
-                            itemsToOutlook.Remove(OutlookID);
+                            itemsToOutlook.Remove(item.Id);
+                            itemsToSugar.Remove(OutlookID);
                             itemsToOutlookSugarID.Remove(item.Id);
                             itemsToSugarOutlookID.Remove(OutlookID);
                         }
@@ -1755,13 +1753,13 @@ namespace OutlookAddIn
                             Boolean match = false;
                             foreach (TaskItem Task in outlookFolderItems)
                             {
-                                string strContactSugarID = syncData.GetSugarID("Task", Task.EntryID);
-                                if (item.Id == strContactSugarID)
+                                string strTaskSugarID = syncData.GetSugarID("Task", Task.EntryID);
+                                if (item.Id == strTaskSugarID)
                                 {
                                     match = true;
                                     if (syncData.IsMarked("Task", Task.EntryID))
                                     {
-                                        itemsToOutlookSugarID.Add(strContactSugarID);
+                                        itemsToOutlookSugarID.Add(strTaskSugarID);
                                     }
                                 }
                                 if (Marshal.IsComObject(Task)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Task);
@@ -1773,7 +1771,7 @@ namespace OutlookAddIn
 
                             if (!match)
                             {
-                                itemsToSugar.Add(item.Id);
+                                itemsToOutlook.Add(item.Id);
                             }
                             #endregion
                         }
@@ -1787,28 +1785,28 @@ namespace OutlookAddIn
                 string[] SugarItemsFields = this.GetSugarFields(sugarModule);
                 string SugarModuleOrderBy = sugarModuleTable + ".date_modified DESC";
 
-                Globals.OSOP.Log("Number of items to create in Outlook: " + itemsToSugar.Count, "DEBUG");
+                Globals.OSOP.Log("Number of items to create in Outlook: " + itemsToOutlook.Count, "DEBUG");
                 Globals.OSOP.Log("Number of items to update in Outlook: " + itemsToOutlookSugarID.Count, "DEBUG");
-                Globals.OSOP.Log("Number of items to create in SugarCRM: " + itemsToOutlook.Count, "DEBUG");
+                Globals.OSOP.Log("Number of items to create in SugarCRM: " + itemsToSugar.Count, "DEBUG");
                 Globals.OSOP.Log("Number of items to update in SugarCRM: " + itemsToSugarOutlookID.Count, "DEBUG");
 
                 #region Creating SugarCRM Records in Outlook
-                if (itemsToSugar.Count > 0)
+                if (itemsToOutlook.Count > 0)
                 {
                     int j = 0;
 
                     #region IN Clause
-                    string strItemsToSugar = string.Empty;
-                    foreach (string item in itemsToSugar)
+                    string strItemsToOutlook = string.Empty;
+                    foreach (string item in itemsToOutlook)
                     {
-                        strItemsToSugar = strItemsToSugar + "'" + MySqlEscape(item) + "',";
+                        strItemsToOutlook = strItemsToOutlook + "'" + MySqlEscape(item) + "',";
                     }
-                    strItemsToSugar = strItemsToSugar.TrimEnd(',');
+                    strItemsToOutlook = strItemsToOutlook.TrimEnd(',');
                     #endregion
 
-                    string sugarSearchWhere = sugarModuleTable + ".id IN (" + strItemsToSugar + ")";
+                    string sugarSearchWhere = sugarModuleTable + ".id IN (" + strItemsToOutlook + ")";
 
-                    SugarCRM.get_entry_list_result SugarItemsResult = this.SugarHelper.GetEntryList(sugarModule, sugarSearchWhere, itemsToSugar.Count, SugarModuleOrderBy, 0, false, SugarItemsFields);
+                    SugarCRM.get_entry_list_result SugarItemsResult = this.SugarHelper.GetEntryList(sugarModule, sugarSearchWhere, itemsToOutlook.Count, SugarModuleOrderBy, 0, false, SugarItemsFields);
 
                     InvokeConfigureProgressBar(SugarItemsResult.result_count, "Creating SugarCRM " + sugarModule + " in Outlook");
                     foreach (SugarCRM.entry_value entry in SugarItemsResult.entry_list)
@@ -1852,11 +1850,11 @@ namespace OutlookAddIn
                 #endregion
 
                 #region Create Outlook Task in SugarCRM
-                if (itemsToOutlook.Count > 0)
+                if (itemsToSugar.Count > 0)
                 {
                     int i = 0;
-                    InvokeConfigureProgressBar(itemsToOutlook.Count, "Creating Outlook " + sugarModule + " in SugarCRM");
-                    foreach (string outlookItem in itemsToOutlook)
+                    InvokeConfigureProgressBar(itemsToSugar.Count, "Creating Outlook " + sugarModule + " in SugarCRM");
+                    foreach (string outlookItem in itemsToSugar)
                     {
                         TaskItem outlookTask = (TaskItem)Globals.OSOP.Application.Session.GetItemFromID(outlookItem, Type.Missing);
                         this.CreateSugarCRMTask(outlookTask);
@@ -1916,9 +1914,9 @@ namespace OutlookAddIn
             string sugarModuleTable = sugarModule.ToLower();
 
             List<string> itemsConflicted = new List<string>();
-            List<string> itemsToSugar = new List<string>();
-            List<string> itemsToOutlookSugarID = new List<string>();
             List<string> itemsToOutlook = new List<string>();
+            List<string> itemsToOutlookSugarID = new List<string>();
+            List<string> itemsToSugar = new List<string>();
             List<string> itemsToSugarOutlookID = new List<string>();
             List<string> modifiedOutlookItems = new List<string>();
 
@@ -1962,7 +1960,7 @@ namespace OutlookAddIn
                             }
                             else
                             {
-                                itemsToOutlook.Add(outlookItem.EntryID);
+                                itemsToSugar.Add(outlookItem.EntryID);
                             }
                         }
                         else
@@ -2000,8 +1998,8 @@ namespace OutlookAddIn
 
                             Globals.OSOP.Log("Adding conflict because appointment has been modified in both systems after the last sync date:" + this.GetUTCDateTime(DateTime.Parse(Settings.appointments_last_sync)), "DEBUG");
                             itemsConflicted.Add(item.Id);
-                            itemsToSugar.Remove(item.Id);
-                            itemsToOutlook.Remove(OutlookID);
+                            itemsToOutlook.Remove(item.Id);
+                            itemsToSugar.Remove(OutlookID);
                             itemsToOutlookSugarID.Remove(item.Id);
                             itemsToSugarOutlookID.Remove(OutlookID);
 
@@ -2014,13 +2012,13 @@ namespace OutlookAddIn
                             Boolean match = false;
                             foreach (AppointmentItem Appointment in outlookFolderItems)
                             {
-                                string strContactSugarID = syncData.GetSugarID("Appointment", Appointment.EntryID);
-                                if (item.Id == strContactSugarID)
+                                string strAppointmentSugarID = syncData.GetSugarID("Appointment", Appointment.EntryID);
+                                if (item.Id == strAppointmentSugarID)
                                 {
                                     match = true;
                                     if (syncData.IsMarked("Appointment", Appointment.EntryID))
                                     {
-                                        itemsToOutlookSugarID.Add(strContactSugarID);
+                                        itemsToOutlookSugarID.Add(strAppointmentSugarID);
                                     }
                                 }
                                 if (Marshal.IsComObject(Appointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Appointment);
@@ -2032,7 +2030,7 @@ namespace OutlookAddIn
 
                             if (!match)
                             {
-                                itemsToSugar.Add(item.Id);
+                                itemsToOutlook.Add(item.Id);
                             }
                             #endregion
                         }
@@ -2046,27 +2044,27 @@ namespace OutlookAddIn
                 string[] SugarItemsFields = this.GetSugarFields(sugarModule);
                 string SugarModuleOrderBy = sugarModuleTable + ".date_modified DESC";
 
-                Globals.OSOP.Log("Number of items to create in Outlook: " + itemsToSugar.Count, "DEBUG");
+                Globals.OSOP.Log("Number of items to create in Outlook: " + itemsToOutlook.Count, "DEBUG");
                 Globals.OSOP.Log("Number of items to update in Outlook: " + itemsToOutlookSugarID.Count, "DEBUG");
-                Globals.OSOP.Log("Number of items to create in SugarCRM: " + itemsToOutlook.Count, "DEBUG");
+                Globals.OSOP.Log("Number of items to create in SugarCRM: " + itemsToSugar.Count, "DEBUG");
                 Globals.OSOP.Log("Number of items to update in SugarCRM: " + itemsToSugarOutlookID.Count, "DEBUG");
 
                 #region Creating SugarCRM Records in Outlook
-                if (itemsToSugar.Count > 0)
+                if (itemsToOutlook.Count > 0)
                 {
                     int j = 0;
                     #region IN Clause
-                    string strItemsToSugar = string.Empty;
-                    foreach (string item in itemsToSugar)
+                    string strItemsToOutlook = string.Empty;
+                    foreach (string item in itemsToOutlook)
                     {
-                        strItemsToSugar = strItemsToSugar + "'" + MySqlEscape(item) + "',";
+                        strItemsToOutlook = strItemsToOutlook + "'" + MySqlEscape(item) + "',";
                     }
-                    strItemsToSugar = strItemsToSugar.TrimEnd(',');
+                    strItemsToOutlook = strItemsToOutlook.TrimEnd(',');
                     #endregion
 
-                    string sugarSearchWhere = sugarModuleTable + ".id IN (" + strItemsToSugar + ")";
+                    string sugarSearchWhere = sugarModuleTable + ".id IN (" + strItemsToOutlook + ")";
 
-                    SugarCRM.get_entry_list_result SugarItemsResult = this.SugarHelper.GetEntryList(sugarModule, sugarSearchWhere, itemsToSugar.Count, SugarModuleOrderBy, 0, false, SugarItemsFields);
+                    SugarCRM.get_entry_list_result SugarItemsResult = this.SugarHelper.GetEntryList(sugarModule, sugarSearchWhere, itemsToOutlook.Count, SugarModuleOrderBy, 0, false, SugarItemsFields);
 
                     InvokeConfigureProgressBar(SugarItemsResult.result_count, "Creating SugarCRM " + sugarModule + " in Outlook");
                     foreach (SugarCRM.entry_value entry in SugarItemsResult.entry_list)
@@ -2109,11 +2107,11 @@ namespace OutlookAddIn
                 #endregion
 
                 #region Create Outlook Created Appointments
-                if (itemsToOutlook.Count > 0)
+                if (itemsToSugar.Count > 0)
                 {
                     int i = 0;
-                    InvokeConfigureProgressBar(itemsToOutlook.Count, "Creating Outlook " + sugarModule + " in SugarCRM");
-                    foreach (string outlookItem in itemsToOutlook)
+                    InvokeConfigureProgressBar(itemsToSugar.Count, "Creating Outlook " + sugarModule + " in SugarCRM");
+                    foreach (string outlookItem in itemsToSugar)
                     {
                         AppointmentItem outlookAppointment = (AppointmentItem)Globals.OSOP.Application.Session.GetItemFromID(outlookItem, Type.Missing);
                         this.CreateSugarCRMAppointment(outlookAppointment);
@@ -2172,9 +2170,9 @@ namespace OutlookAddIn
             string sugarModuleTable = sugarModule.ToLower();
 
             List<string> itemsConflicted = new List<string>();
-            List<string> itemsToSugar = new List<string>();
-            List<string> itemsToOutlookSugarID = new List<string>();
             List<string> itemsToOutlook = new List<string>();
+            List<string> itemsToOutlookSugarID = new List<string>();
+            List<string> itemsToSugar = new List<string>();
             List<string> itemsToSugarOutlookID = new List<string>();
             List<string> modifiedOutlookItems = new List<string>();
 
@@ -2224,7 +2222,7 @@ namespace OutlookAddIn
                                 }
                                 else
                                 {
-                                    itemsToOutlook.Add(outlookItem.EntryID);
+                                    itemsToSugar.Add(outlookItem.EntryID);
                                 }
                             }
                             else
@@ -2265,8 +2263,8 @@ namespace OutlookAddIn
                             // calls_last_sync.
                             Globals.OSOP.Log("Adding conflict because appointment has been modified in both systems after the last sync date:" + this.GetUTCDateTime(DateTime.Parse(Settings.appointments_last_sync)), "DEBUG");
                             itemsConflicted.Add(item.Id);
-                            itemsToSugar.Remove(item.Id);
-                            itemsToOutlook.Remove(OutlookID);
+                            itemsToOutlook.Remove(item.Id);
+                            itemsToSugar.Remove(OutlookID);
                             itemsToOutlookSugarID.Remove(item.Id);
                             itemsToSugarOutlookID.Remove(OutlookID);
 
@@ -2279,13 +2277,13 @@ namespace OutlookAddIn
                             Boolean match = false;
                             foreach (AppointmentItem Appointment in outlookFolderItems)
                             {
-                                string strContactSugarID = syncData.GetSugarID("Call", Appointment.EntryID);
-                                if (item.Id == strContactSugarID)
+                                string strCallSugarID = syncData.GetSugarID("Call", Appointment.EntryID);
+                                if (item.Id == strCallSugarID)
                                 {
                                     match = true;
                                     if (syncData.IsMarked("Call", Appointment.EntryID))
                                     {
-                                        itemsToOutlookSugarID.Add(strContactSugarID);
+                                        itemsToOutlookSugarID.Add(strCallSugarID);
                                     }
                                 }
                                 if (Marshal.IsComObject(Appointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Appointment);
@@ -2297,7 +2295,7 @@ namespace OutlookAddIn
 
                             if (!match)
                             {
-                                itemsToSugar.Add(item.Id);
+                                itemsToOutlook.Add(item.Id);
                             }
                             #endregion
                         }
@@ -2310,28 +2308,28 @@ namespace OutlookAddIn
                 string[] SugarItemsFields = this.GetSugarFields(sugarModule);
                 string SugarModuleOrderBy = sugarModuleTable + ".date_modified DESC";
 
-                Globals.OSOP.Log("Number of items to create in Outlook: " + itemsToSugar.Count, "DEBUG");
+                Globals.OSOP.Log("Number of items to create in Outlook: " + itemsToOutlook.Count, "DEBUG");
                 Globals.OSOP.Log("Number of items to update in Outlook: " + itemsToOutlookSugarID.Count, "DEBUG");
-                Globals.OSOP.Log("Number of items to create in SugarCRM: " + itemsToOutlook.Count, "DEBUG");
+                Globals.OSOP.Log("Number of items to create in SugarCRM: " + itemsToSugar.Count, "DEBUG");
                 Globals.OSOP.Log("Number of items to update in SugarCRM: " + itemsToSugarOutlookID.Count, "DEBUG");
 
                 #region Creating SugarCRM Records in Outlook
-                if (itemsToSugar.Count > 0)
+                if (itemsToOutlook.Count > 0)
                 {
                     int j = 0;
 
                     #region IN Clause
-                    string strItemsToSugar = string.Empty;
-                    foreach (string item in itemsToSugar)
+                    string strItemsToOutlook = string.Empty;
+                    foreach (string item in itemsToOutlook)
                     {
-                        strItemsToSugar = strItemsToSugar + "'" + MySqlEscape(item) + "',";
+                        strItemsToOutlook = strItemsToOutlook + "'" + MySqlEscape(item) + "',";
                     }
-                    strItemsToSugar = strItemsToSugar.TrimEnd(',');
+                    strItemsToOutlook = strItemsToOutlook.TrimEnd(',');
                     #endregion
 
-                    string sugarSearchWhere = sugarModuleTable + ".id IN (" + strItemsToSugar + ")";
+                    string sugarSearchWhere = sugarModuleTable + ".id IN (" + strItemsToOutlook + ")";
 
-                    SugarCRM.get_entry_list_result SugarItemsResult = this.SugarHelper.GetEntryList(sugarModule, sugarSearchWhere, itemsToSugar.Count, SugarModuleOrderBy, 0, false, SugarItemsFields);
+                    SugarCRM.get_entry_list_result SugarItemsResult = this.SugarHelper.GetEntryList(sugarModule, sugarSearchWhere, itemsToOutlook.Count, SugarModuleOrderBy, 0, false, SugarItemsFields);
 
                     InvokeConfigureProgressBar(SugarItemsResult.result_count, "Creating SugarCRM " + sugarModule + " in Outlook");
                     foreach (SugarCRM.entry_value entry in SugarItemsResult.entry_list)
@@ -2364,8 +2362,8 @@ namespace OutlookAddIn
                     InvokeConfigureProgressBar(SugarItemsResult.result_count, "Updating SugarCRM " + sugarModule + " in Outlook");
                     foreach (SugarCRM.entry_value entry in SugarItemsResult.entry_list)
                     {
-                        // Calls are looked up under the "Call" key, but UpdateOutlookAppointment
-                        // records the item under "Appointment".
+                        // Calls are looked up under the "Call" key, which the sync store keeps as
+                        // "Appointment", the key UpdateOutlookAppointment records the item under.
                         this.UpdateOutlookAppointment(entry, (AppointmentItem)Globals.OSOP.Application.Session.GetItemFromID(syncData.GetOutlookID("Call", this.SugarHelper.GetValueByKey(entry, "id")), Type.Missing));
                         j++;
                         InvokeUpdateProgressBar(j);
@@ -2375,11 +2373,11 @@ namespace OutlookAddIn
                 #endregion
 
                 #region Create Outlook Created Appointments
-                if (itemsToOutlook.Count > 0)
+                if (itemsToSugar.Count > 0)
                 {
                     int i = 0;
-                    InvokeConfigureProgressBar(itemsToOutlook.Count, "Creating Outlook " + sugarModule + " in SugarCRM");
-                    foreach (string outlookItem in itemsToOutlook)
+                    InvokeConfigureProgressBar(itemsToSugar.Count, "Creating Outlook " + sugarModule + " in SugarCRM");
+                    foreach (string outlookItem in itemsToSugar)
                     {
                         AppointmentItem outlookAppointment = (AppointmentItem)Globals.OSOP.Application.Session.GetItemFromID(outlookItem, Type.Missing);
                         // With no server ID stored yet, the call is sent without one and created.
@@ -2447,10 +2445,9 @@ namespace OutlookAddIn
             DateTime endDate = new DateTime();
             startDate = this.GetUTCDateTime(Appointment.Start);
             endDate = this.GetUTCDateTime(Appointment.End);
-            // Duration is in minutes. With 90 minutes, iMinutes is 1 and is sent as
-            // duration_hours, and iHours is 30 and is sent as duration_minutes.
-            int iMinutes = Appointment.Duration / 60;
-            int iHours = Appointment.Duration % 60;
+            // Duration is in minutes. With 90 minutes, durationHours is 1 and durationMinutes is 30.
+            int durationHours = Appointment.Duration / 60;
+            int durationMinutes = Appointment.Duration % 60;
             string formatedStart = string.Format("{0:yyyy-MM-dd HH:mm:ss}", startDate);
             string formatedEnd = string.Format("{0:yyyy-MM-dd HH:mm:ss}", endDate);
 
@@ -2460,8 +2457,8 @@ namespace OutlookAddIn
             NewEntry[3] = this.SugarHelper.SetNameValuePair("location", Appointment.Location);
             NewEntry[4] = this.SugarHelper.SetNameValuePair("date_start", formatedStart);
             NewEntry[5] = this.SugarHelper.SetNameValuePair("date_end", formatedEnd);
-            NewEntry[6] = this.SugarHelper.SetNameValuePair("duration_minutes", iHours.ToString());
-            NewEntry[7] = this.SugarHelper.SetNameValuePair("duration_hours", iMinutes.ToString());
+            NewEntry[6] = this.SugarHelper.SetNameValuePair("duration_minutes", durationMinutes.ToString());
+            NewEntry[7] = this.SugarHelper.SetNameValuePair("duration_hours", durationHours.ToString());
 
             result = this.SugarHelper.SetEntry("Meetings", NewEntry);
             syncDataManager.AddSyncItem("Appointment", Appointment.EntryID, result.id, 1, DateTime.Now.AddMinutes(0).ToString(), 0);
@@ -2499,16 +2496,16 @@ namespace OutlookAddIn
             Globals.OSOP.Log("Start date string = " + formatedStart + " End date string = " + formatedEnd, "DEBUG");
             // The same split is used: 90 minutes gives 1 for duration_hours and 30 for
             // duration_minutes.
-            int iMinutes = Appointment.Duration / 60;
-            int iHours = Appointment.Duration % 60;
+            int durationHours = Appointment.Duration / 60;
+            int durationMinutes = Appointment.Duration % 60;
             
             NewEntry[0] = this.SugarHelper.SetNameValuePair("name", Appointment.Subject);
             NewEntry[1] = this.SugarHelper.SetNameValuePair("description", Appointment.Body);
             NewEntry[2] = this.SugarHelper.SetNameValuePair("location", Appointment.Location);
             NewEntry[3] = this.SugarHelper.SetNameValuePair("date_start", formatedStart);
             NewEntry[4] = this.SugarHelper.SetNameValuePair("date_end", formatedEnd);
-            NewEntry[5] = this.SugarHelper.SetNameValuePair("duration_minutes", iHours.ToString());
-            NewEntry[6] = this.SugarHelper.SetNameValuePair("duration_hours", iMinutes.ToString());
+            NewEntry[5] = this.SugarHelper.SetNameValuePair("duration_minutes", durationMinutes.ToString());
+            NewEntry[6] = this.SugarHelper.SetNameValuePair("duration_hours", durationHours.ToString());
             NewEntry[7] = this.SugarHelper.SetNameValuePair("assigned_user_id", this.SugarHelper.GetUserId());
 
             result = this.SugarHelper.SetEntry("Meetings", NewEntry);
@@ -2590,14 +2587,14 @@ namespace OutlookAddIn
 
                 this.saveOutlookAppointment(Appointment);
 
-                int syncFlag = 0;
+                int isCall = 0;
                 if (sugarEntry.module_name == "Calls")
                 {
-                    syncFlag = 1;
+                    isCall = 1;
                 }
                 // The entry is stored under "Appointment" even for calls, and only the flag marks
                 // a call.
-                syncDataManager.AddSyncItem("Appointment", Appointment.EntryID, sugarID, 1, DateTime.Now.ToString(), syncFlag);
+                syncDataManager.AddSyncItem("Appointment", Appointment.EntryID, sugarID, 1, DateTime.Now.ToString(), isCall);
             }
             catch (Exception ex)
             {
@@ -2681,15 +2678,15 @@ namespace OutlookAddIn
 
                 this.saveOutlookAppointment(createAppointment);
 
-                int syncFlag = 0;
+                int isCall = 0;
                 if (sugarEntry.module_name == "Calls")
                 {
-                    syncFlag = 1;
+                    isCall = 1;
                     // Calls are recorded under the "Call" key with the call flag, so
                     // SynchroniseCalls and IsCall find them.
                     syncType = "Call";
                 }
-                syncDataManager.AddSyncItem(syncType, createAppointment.EntryID, sugarID, 1, DateTime.Now.ToString(), syncFlag);
+                syncDataManager.AddSyncItem(syncType, createAppointment.EntryID, sugarID, 1, DateTime.Now.ToString(), isCall);
 
                 if (Marshal.IsComObject(createAppointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(createAppointment);
                 GC.Collect();
@@ -2738,13 +2735,13 @@ namespace OutlookAddIn
         {
             try
             {
-                string[] results = new string[] { "Contacts", "Leads", "Users" };
+                string[] modulesToSearch = new string[] { "Contacts", "Leads", "Users" };
 
                 foreach (Recipient re in appointment.Recipients)
                 {
                     // Each recipient's address is searched across Contacts, Leads and Users. Every
                     // hit is linked to the meeting.
-                    SugarCRM.get_entry_list_result result = this.SugarHelper.SearchModules(Globals.OSOP.GetEmailAddressForExchangeServer(re.AddressEntry.Name), results);
+                    SugarCRM.get_entry_list_result result = this.SugarHelper.SearchModules(Globals.OSOP.GetEmailAddressForExchangeServer(re.AddressEntry.Name), modulesToSearch);
 
                     if (result.entry_list != null)
                     {
@@ -2852,12 +2849,11 @@ namespace OutlookAddIn
                 SugarCRM.get_entry_list_result assignedItems = this.SugarHelper.GetEntryList(module, query, 0, "date_modified", 0, false, return_fields);
                 Globals.OSOP.Log("There are " + assignedItems.result_count.ToString() + "  " + module + " assigned to the current user SugarCRM", "DEBUG");
 
-                int ct = assignedItems.result_count;
                 // The array is sized from result_count, so it assumes entry_list holds no more
                 // entries than that.
                 Item[] items = new Item[assignedItems.result_count];
 
-                int ct2 = 0;
+                int index = 0;
                 Item item;
                 ArrayList list;
                 foreach (SugarCRM.entry_value entry in assignedItems.entry_list)
@@ -2874,8 +2870,8 @@ namespace OutlookAddIn
                     item.name_value_list = new sugar_name_value_list();
                     item.name_value_list.SetNameValueList(list);
 
-                    items[ct2] = item;
-                    ct2 = ct2 + 1;
+                    items[index] = item;
+                    index = index + 1;
                 }
 
                 return items;
