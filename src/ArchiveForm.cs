@@ -263,7 +263,7 @@ namespace OutlookAddIn
                 {
                     foreach (Outlook.Attachment attachment in mail.Attachments)
                     {
-                        if (!SugarHelper.UploadAttahcment(attachment, emailId))
+                        if (!SugarHelper.UploadAttachment(attachment, emailId))
                         {
                             Globals.OSOP.Log("Unable to archive attachment " + attachment.FileName, "ERROR");
                         }

@@ -150,10 +150,7 @@ namespace OutlookAddIn
 
         public Microsoft.Office.Interop.Outlook.AppointmentItem getOutlookAppointmentRecord(string id)
         {
-            Microsoft.Office.Interop.Outlook.AppointmentItem appointment;
-            appointment = (Microsoft.Office.Interop.Outlook.AppointmentItem)Globals.OSOP.Application.Session.GetItemFromID(syncDataManager.GetOutlookID("Appointment", id));
-
-            return appointment;
+            return (Microsoft.Office.Interop.Outlook.AppointmentItem)Globals.OSOP.Application.Session.GetItemFromID(syncDataManager.GetOutlookID("Appointment", id));
           
         }
         private void resolveContactConflict()

@@ -171,7 +171,7 @@ namespace OutlookAddIn
             return prop_value;
         }
         /// <summary>
-        /// Dictionary which maps some MAPI Errors codes to thier text description - not all are included but handy for debugging - could move to resource file for i14n
+        /// Dictionary meant to map MAPI error codes to their text description; it is empty and nothing reads it
         /// </summary>
         Dictionary<string, string> MAPI_ERRORS = new Dictionary<string, string>();
     }

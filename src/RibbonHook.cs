@@ -107,7 +107,7 @@ namespace OutlookAddIn
             // type.
             Microsoft.Office.Interop.Outlook.AppointmentItem ai = (Microsoft.Office.Interop.Outlook.AppointmentItem)Globals.OSOP.Application.ActiveInspector().CurrentItem;
 
-            SyncDataManager syncHelper = new SyncDataManager();
+            SyncDataManager syncDataManager = new SyncDataManager();
             
             // Outlook gives an item its EntryID only once it is saved, and the picker links by
             // that ID.
@@ -126,32 +126,32 @@ namespace OutlookAddIn
         public void buttonAppointmentSave_Action(Microsoft.Office.Core.IRibbonControl control)
         {
             Microsoft.Office.Interop.Outlook.AppointmentItem ai = (Microsoft.Office.Interop.Outlook.AppointmentItem)Globals.OSOP.Application.ActiveInspector().CurrentItem;
-            SyncDataManager syncHelper = new SyncDataManager();
+            SyncDataManager syncDataManager = new SyncDataManager();
             // The category is set first so the save below keeps it. The item is saved and closed
             // before MarkForSync so that a new item already has an EntryID to mark.
             ai.Categories = Globals.OSOP.addCategory(ai.Categories, Globals.OSOP.CATEGORY);
             ai.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olSave);
-            syncHelper.MarkForSync("Appointment", ai.EntryID, 1);
+            syncDataManager.MarkForSync("Appointment", ai.EntryID, 1);
         }
 
         public void buttonTaskSaveMarkSync_Action(Microsoft.Office.Core.IRibbonControl control)
         {
             Microsoft.Office.Interop.Outlook.TaskItem ti = (Microsoft.Office.Interop.Outlook.TaskItem)Globals.OSOP.Application.ActiveInspector().CurrentItem;
-            SyncDataManager syncHelper = new SyncDataManager();
+            SyncDataManager syncDataManager = new SyncDataManager();
             // Same order as the appointment save: category, save and close, then mark.
             ti.Categories = Globals.OSOP.addCategory(ti.Categories, Globals.OSOP.CATEGORY);
             ti.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olSave);
-            syncHelper.MarkForSync("Task", ti.EntryID, 1);
+            syncDataManager.MarkForSync("Task", ti.EntryID, 1);
         }
 
         public void buttonContactSaveMarkSync_Action(Microsoft.Office.Core.IRibbonControl control)
         {
-            SyncDataManager syncHelper = new SyncDataManager();
+            SyncDataManager syncDataManager = new SyncDataManager();
             Microsoft.Office.Interop.Outlook.ContactItem ci = (Microsoft.Office.Interop.Outlook.ContactItem)Globals.OSOP.Application.ActiveInspector().CurrentItem;
             // Same order as the appointment save: category, save and close, then mark.
             ci.Categories = Globals.OSOP.addCategory(ci.Categories, Globals.OSOP.CATEGORY);
             ci.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olSave);
-            syncHelper.MarkForSync("Contact", ci.EntryID, 1);
+            syncDataManager.MarkForSync("Contact", ci.EntryID, 1);
         }
 
         public void buttonArchive_Action(Microsoft.Office.Core.IRibbonControl control)

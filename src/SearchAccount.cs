@@ -64,14 +64,14 @@ namespace OutlookAddIn
                 foreach (SugarCRM.entry_value entry in entryListResult.entry_list)
                 {
                     string accountName = string.Empty;
-                    string userId = string.Empty;
+                    string accountId = string.Empty;
 
                     accountName = SugarHelper.GetValueByKey(entry, "name");
-                    userId = SugarHelper.GetValueByKey(entry, "id");
+                    accountId = SugarHelper.GetValueByKey(entry, "id");
 
                     ListViewItem item = new ListViewItem();
                     item.Text = accountName;
-                    item.Tag = userId;
+                    item.Tag = accountId;
 
                     listViewAccounts.Items.Add(item);
                 }

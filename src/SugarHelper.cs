@@ -172,9 +172,9 @@ namespace OutlookAddIn
         /// <summary>
         /// Sets up the client
         /// </summary>
-        public void SetupClient(string SOAP_URL)
+        public void SetupClient(string hostName)
         {
-            if (SOAP_URL != string.Empty)
+            if (hostName != string.Empty)
             {
 
                 try
@@ -192,8 +192,8 @@ namespace OutlookAddIn
                         };
                     }
 
-                    // Pepper SOAP webservice URL
-                    string url = GetValidHostname(SOAP_URL) + "/soap.php";
+                    // Prepare SOAP webservice URL
+                    string url = GetValidHostname(hostName) + "/soap.php";
 
                     ServicePointManager.Expect100Continue = settings.utilise_expect_100;
                     ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(ValidateRemoteCertificate);
@@ -485,7 +485,7 @@ namespace OutlookAddIn
             }
         }
 
-        public bool UploadAttahcment(Outlook.Attachment attachment, string email_id)
+        public bool UploadAttachment(Outlook.Attachment attachment, string email_id)
         {
             String product = "BrataNia Outlook Addin";
             string path = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/" + product;

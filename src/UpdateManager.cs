@@ -12,7 +12,7 @@ namespace OutlookAddIn
     class UpdateManager
     {
         // Private members.
-        private string path = Globals.OSOP.settings.update_url;
+        private string updateUrl = Globals.OSOP.settings.update_url;
         private SettingsForm frmSettings;
 
         // Public
@@ -47,10 +47,10 @@ namespace OutlookAddIn
             {
                 // Get the local version... 
                 string localVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                bool updateFount = false;
+                bool updateFound = false;
 
                 // Load the XML document..
-                xDoc.Load(path);
+                xDoc.Load(updateUrl);
 
                 // Get the Updates node.
                 XmlNodeList updatesNodeList = xDoc.GetElementsByTagName("Updates");
@@ -64,7 +64,7 @@ namespace OutlookAddIn
                 // Check the update entries.
                 foreach (XmlNode node in updatesNodeList[0].ChildNodes)
                 {
-                    if (node.Attributes["for"].Value.ToString() == outlookVer)
+                    if (node.Attributes["for"].Value == outlookVer)
                     {
                         this.frmSettings.labelLatestVersion.Text = node.ChildNodes[1].InnerText;
                         this.latestVersion = node.ChildNodes[1].InnerText;
@@ -76,7 +76,7 @@ namespace OutlookAddIn
                             this.frmSettings.labelLatestVersion.Font = new System.Drawing.Font(this.frmSettings.labelLatestVersion.Font, this.frmSettings.labelLatestVersion.Font.Style | System.Drawing.FontStyle.Bold);
                             this.frmSettings.buttonDownloadUpdate.Visible = true;
                             this.UpdateDownloadURL = node.ChildNodes[2].InnerText;
-                            updateFount = true;
+                            updateFound = true;
                             this.updateAvailableMessage = "There is an update available (V" + this.latestVersion + ")" + System.Environment.NewLine + "Would you like to download it now?";
                         }
                         break;
@@ -99,12 +99,12 @@ namespace OutlookAddIn
                 // Set the download path.
                 this.downloadPath = tempDir + @"\" + System.IO.Path.GetFileName(latestVersion + ".zip");
 
-                if (updateFount)
+                if (updateFound)
                 {
                     Globals.OSOP.Log("New update found version: " + this.latestVersion, "INFO");
                 }
                 
-                return updateFount;
+                return updateFound;
             }
             catch (Exception ex)
             {

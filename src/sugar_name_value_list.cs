@@ -35,11 +35,10 @@ namespace OutlookAddIn
             {
                 if (value != null)
                 {
-                    sugar_name_value[] itemList = value;
                     _itemList.Clear();
                     _hashItemList.Clear();
 
-                    foreach (sugar_name_value item in itemList)
+                    foreach (sugar_name_value item in value)
                     {
                         _itemList.Add(item);
                         _hashItemList.Add(item.Name, item.Value);
