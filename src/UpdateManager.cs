@@ -134,36 +134,29 @@ namespace OutlookAddIn
 
         private void ProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            if (this.frmSettings.progressBarDownload.InvokeRequired)
+            MethodInvoker showProgress = delegate()
             {
-                this.frmSettings.progressBarDownload.Invoke((MethodInvoker)delegate()
-                {
-                    this.frmSettings.progressBarDownload.Value = e.ProgressPercentage;
-                    this.frmSettings.progressBarDownload.Visible = true;
-                });
-            }
-            else
-            {
-                // A download started on the UI thread reports on the UI thread.
                 this.frmSettings.progressBarDownload.Value = e.ProgressPercentage;
                 this.frmSettings.progressBarDownload.Visible = true;
-            }
+            };
+            // A download started on the UI thread reports on the UI thread.
+            if (this.frmSettings.progressBarDownload.InvokeRequired)
+                this.frmSettings.progressBarDownload.Invoke(showProgress);
+            else
+                showProgress();
       
         }
         private void Completed(object sender, AsyncCompletedEventArgs e)
         {
             ((WebClient)sender).Dispose();
-            if (this.frmSettings.progressBarDownload.InvokeRequired)
-            {
-                this.frmSettings.progressBarDownload.Invoke((MethodInvoker)delegate()
-                {
-                    this.frmSettings.progressBarDownload.Visible = false;
-                });
-            }
-            else
+            MethodInvoker hideProgress = delegate()
             {
                 this.frmSettings.progressBarDownload.Visible = false;
-            }
+            };
+            if (this.frmSettings.progressBarDownload.InvokeRequired)
+                this.frmSettings.progressBarDownload.Invoke(hideProgress);
+            else
+                hideProgress();
 
             // A failed or cancelled download leaves no whole file to open.
             if (e.Error != null || e.Cancelled)
