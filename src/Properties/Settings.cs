@@ -14,5 +14,12 @@ namespace OutlookAddIn.Properties
                 }
             };
         }
+
+        // Default is synchronized: its indexer locks on it, but Mono's Save does not, so syncs
+        // that end together would write user.config at once.
+        public override void Save()
+        {
+            lock (this) base.Save();
+        }
     }
 }
